@@ -15,5 +15,7 @@ namespace Timberborn.SoilMoistureSystemUI
         {
             this._soilMoistureService = soilMoistureSimulator;
         }
+
+        public ConsoleModuleDefinition GetDefinition() => new ConsoleModuleDefinition.Builder().Build();
     }
 }

@@ -1,10 +1,8 @@
 using Bindito.Core;
 using Bindito.Unity;
-using Timberborn.CommandLine;
 using Timberborn.GenericStoreSystem;
 using Timberborn.Language;
 using Timberborn.Localization;
-using Timberborn.SettingsSystem;
 
 namespace Timberborn.Bootstrapper {
   /// <summary>

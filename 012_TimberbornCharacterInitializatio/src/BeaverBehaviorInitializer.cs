@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Bindito.Core;
 using Bindito.Unity;
 using Timberborn.BehaviorSystem;
 using Timberborn.Carrying;
@@ -26,6 +27,7 @@ public class BeaverBehaviorInitializer : MonoBehaviour
 {
 	private IInstantiator _instantiator;
 
+	[Inject]
 	public void InjectDependencies(IInstantiator instantiator)
 	{
 		_instantiator = instantiator;

@@ -1,3 +1,4 @@
+using Bindito.Core;
 using Timberborn.BlockSystem;
 using Timberborn.Common;
 using Timberborn.Navigation;
@@ -7,6 +8,9 @@ namespace Timberborn.CharacterNavigation
 {
   public partial class Navigator : MonoBehaviour
   {
+    private BlockService _blockService;
+
+    [Inject]
     public void InjectDependencies(BlockService blockService) => this._blockService = blockService;
 
     public Vector3 CurrentAccessOrPosition()

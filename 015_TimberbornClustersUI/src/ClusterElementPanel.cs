@@ -48,12 +48,12 @@ namespace Timberborn.ClustersUI
 
     private void Show()
     {
-      _root.ToggleDisplayStyle(display: true);
+      _root.ToggleDisplayStyle(visible: true);
     }
 
     private void Hide()
     {
-      _root.ToggleDisplayStyle(display: false);
+      _root.ToggleDisplayStyle(visible: false);
     }
   }
 }

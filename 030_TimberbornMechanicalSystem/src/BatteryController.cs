@@ -1,6 +1,7 @@
 using Bindito.Core;
 using Timberborn.BaseComponentSystem;
 using Timberborn.BlockSystem;
+using Timberborn.ConstructibleSystem;
 using Timberborn.BuildingsBlocking;
 using Timberborn.TimeSystem;
 

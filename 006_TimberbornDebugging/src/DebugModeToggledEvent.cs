@@ -1,0 +1,9 @@
+namespace Timberborn.Debugging
+{
+  public class DebugModeToggledEvent
+  {
+    public bool Enabled { get; }
+
+    public DebugModeToggledEvent(bool enabled) => Enabled = enabled;
+  }
+}

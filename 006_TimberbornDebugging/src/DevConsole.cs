@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Immutable;
+using System.Linq;
+
+namespace Timberborn.Debugging
+{
+  /// <summary>
+  /// The developer console: the methods of every bound console module, run by name.
+  /// </summary>
+  public class DevConsole
+  {
+    private readonly ImmutableArray<ConsoleMethod> _methods;
+
+    public DevConsole(IEnumerable<IConsoleModule> consoleModules) =>
+      _methods = consoleModules.SelectMany(consoleModule => consoleModule.GetDefinition().Methods).ToImmutableArray();
+
+    public IEnumerable<string> MethodNames => _methods.Select(method => method.Name);
+
+    public void Invoke(string methodName)
+    {
+      ConsoleMethod method = _methods.FirstOrDefault(candidate => candidate.Name == methodName)
+                             ?? throw new ArgumentException($"No console method named {methodName}");
+      method.Invoke();
+    }
+  }
+}

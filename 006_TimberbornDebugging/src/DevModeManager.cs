@@ -1,0 +1,11 @@
+namespace Timberborn.Debugging
+{
+  public class DevModeManager
+  {
+    public bool Enabled { get; private set; }
+
+    public void Enable() => Enabled = true;
+
+    public void Disable() => Enabled = false;
+  }
+}

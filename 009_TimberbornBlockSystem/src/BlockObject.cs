@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Linq;
+using Bindito.Core;
+using Timberborn.ConstructibleSystem;
+using Timberborn.Coordinates;
+using Timberborn.EntitySystem;
+using UnityEngine;
+
+namespace Timberborn.BlockSystem
+{
+  public class BlockObject : MonoBehaviour, IDeletableEntity
+  {
+    public BlocksSpecification BlocksSpecification;
+    private BlockService _blockService;
+
+    [Inject]
+    public void InjectDependencies(BlockService blockService) => _blockService = blockService;
+
+    public Vector3Int Coordinates { get; private set; }
+
+    public Orientation Orientation { get; private set; }
+
+    public bool IsFinished { get; private set; }
+
+    public bool IsPreview { get; private set; }
+
+    public PositionedBlocks PositionedBlocks =>
+      new(LocalBlocks().Select(block => BlockCalculations.PositionBlock(block, Coordinates, Orientation)));
+
+    public void MarkAsFinished()
+    {
+      if (IsFinished)
+      {
+        return;
+      }
+      IsFinished = true;
+      foreach (IFinishedStateListener listener in GetComponents<IFinishedStateListener>())
+      {
+        listener.OnEnterFinishedState();
+      }
+    }
+
+    public void DeleteEntity()
+    {
+      _blockService.Remove(this);
+      if (IsFinished)
+      {
+        foreach (IFinishedStateListener listener in GetComponents<IFinishedStateListener>())
+        {
+          listener.OnExitFinishedState();
+        }
+      }
+    }
+
+    internal void Place(Vector3Int coordinates, Orientation orientation)
+    {
+      Coordinates = coordinates;
+      Orientation = orientation;
+      transform.position = CoordinateSystem.GridToWorld(BlockCalculations.Pivot(coordinates, orientation));
+    }
+
+    internal void MarkAsPreview()
+    {
+      IsPreview = true;
+      foreach (IPreviewStateListener listener in GetComponents<IPreviewStateListener>())
+      {
+        listener.OnEnterPreviewState();
+      }
+    }
+
+    /// <summary>
+    /// The specifications are laid out x first, then y, then z.
+    /// </summary>
+    private IEnumerable<Block> LocalBlocks()
+    {
+      Vector3Int size = BlocksSpecification.Size;
+      for (int z = 0; z < size.z; z++)
+      {
+        for (int y = 0; y < size.y; y++)
+        {
+          for (int x = 0; x < size.x; x++)
+          {
+            BlockSpecification specification = BlocksSpecification.BlockSpecifications[x + size.x * (y + size.y * z)];
+            yield return new Block(new Vector3Int(x, y, z), specification.Occupation.ToBlockOccupations());
+          }
+        }
+      }
+    }
+  }
+}

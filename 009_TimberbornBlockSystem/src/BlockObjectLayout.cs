@@ -1,0 +1,7 @@
+namespace Timberborn.BlockSystem
+{
+  public enum BlockObjectLayout
+  {
+    Single,
+  }
+}

@@ -1,0 +1,8 @@
+namespace Timberborn.BlockSystem
+{
+  public enum BlockStackable
+  {
+    None,
+    BlockObject,
+  }
+}

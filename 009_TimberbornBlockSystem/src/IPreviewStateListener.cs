@@ -1,0 +1,7 @@
+namespace Timberborn.BlockSystem
+{
+  public interface IPreviewStateListener
+  {
+    void OnEnterPreviewState();
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.BlockSystem
+{
+  public enum MatterBelow
+  {
+    Any,
+    Ground,
+    Stackable,
+  }
+}

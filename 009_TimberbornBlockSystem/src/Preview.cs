@@ -1,0 +1,29 @@
+using Timberborn.Core;
+using UnityEngine;
+
+namespace Timberborn.BlockSystem
+{
+  /// <summary>
+  /// Added to the entities that BlockObjectFactory creates as previews; they start hidden.
+  /// </summary>
+  public class Preview : MonoBehaviour
+  {
+    public void Show(bool isOnePreviewShown)
+    {
+      gameObject.SetActive(true);
+      foreach (IPreviewSelectionListener listener in GetComponents<IPreviewSelectionListener>())
+      {
+        listener.OnSelect(isOnePreviewShown);
+      }
+    }
+
+    public void Hide()
+    {
+      foreach (IPreviewSelectionListener listener in GetComponents<IPreviewSelectionListener>())
+      {
+        listener.OnUnselect();
+      }
+      gameObject.SetActive(false);
+    }
+  }
+}

@@ -1,0 +1,22 @@
+using Bindito.Core;
+using UnityEngine;
+
+namespace Timberborn.EntityPanelSystem
+{
+  // Drives the entity panel once per frame.
+  public class EntityPanelUpdater : MonoBehaviour
+  {
+    private EntityPanel _entityPanel;
+
+    [Inject]
+    public void InjectDependencies(EntityPanel entityPanel)
+    {
+      _entityPanel = entityPanel;
+    }
+
+    private void Update()
+    {
+      _entityPanel.UpdateFragments();
+    }
+  }
+}

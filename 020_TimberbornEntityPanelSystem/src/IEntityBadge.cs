@@ -1,0 +1,7 @@
+namespace Timberborn.EntityPanelSystem
+{
+  public interface IEntityBadge
+  {
+    string GetEntityName();
+  }
+}

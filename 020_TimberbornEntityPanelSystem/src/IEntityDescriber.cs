@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Timberborn.EntityPanelSystem
+{
+  public interface IEntityDescriber
+  {
+    IEnumerable<EntityDescription> DescribeEntity();
+  }
+}

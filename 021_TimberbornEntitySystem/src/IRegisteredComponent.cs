@@ -1,0 +1,6 @@
+namespace Timberborn.EntitySystem
+{
+  public interface IRegisteredComponent
+  {
+  }
+}

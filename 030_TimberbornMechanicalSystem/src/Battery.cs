@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace Timberborn.MechanicalSystem
+{
+    public class Battery : MonoBehaviour, IBattery
+    {
+        [SerializeField]
+        private int _capacity;
+
+        public int Capacity => _capacity;
+
+        public float Charge { get; private set; }
+
+        /// <summary>
+        /// The charge is clamped between zero and the capacity.
+        /// </summary>
+        public void ModifyCharge(float chargeDelta)
+        {
+            Charge = Mathf.Clamp(Charge + chargeDelta, 0f, _capacity);
+        }
+    }
+}

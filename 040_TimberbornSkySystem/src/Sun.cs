@@ -1,0 +1,7 @@
+namespace Timberborn.SkySystem
+{
+  public class Sun
+  {
+    public bool Fog { get; set; } = true;
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.TickSystem
+{
+  public interface ITickableSingleton
+  {
+    void Tick();
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.TickSystem
+{
+  public interface ITickingMode
+  {
+    float DeltaTime { get; }
+
+    bool SingletonIsActiveInThisMode(object singleton);
+  }
+}

@@ -1,0 +1,14 @@
+using Timberborn.TickSystem;
+
+namespace Example
+{
+  public class TickCounter : ITickableSingleton
+  {
+    public int Ticks { get; private set; }
+
+    public void Tick()
+    {
+      Ticks++;
+    }
+  }
+}

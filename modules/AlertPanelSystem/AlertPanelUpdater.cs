@@ -1,0 +1,22 @@
+using Bindito.Core;
+using UnityEngine;
+
+namespace Timberborn.AlertPanelSystem
+{
+  // Drives the alert panel once per frame.
+  public class AlertPanelUpdater : MonoBehaviour
+  {
+    private AlertPanel _alertPanel;
+
+    [Inject]
+    public void InjectDependencies(AlertPanel alertPanel)
+    {
+      _alertPanel = alertPanel;
+    }
+
+    private void Update()
+    {
+      _alertPanel.UpdateFragments();
+    }
+  }
+}

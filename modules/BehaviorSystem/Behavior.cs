@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Timberborn.BehaviorSystem
+{
+  public abstract class Behavior : MonoBehaviour
+  {
+    public abstract Decision Decide(GameObject agent);
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.BehaviorSystem
+{
+  public interface IExecutor
+  {
+  }
+}

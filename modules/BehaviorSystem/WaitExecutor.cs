@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.BehaviorSystem
+{
+  public class WaitExecutor : MonoBehaviour, IExecutor
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.BlockObjectAccesses
+{
+  public class HighBlockObjectAccessesAdder : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.BlockSystemNavigation
+{
+  public class StartableBlockObjectNavMesh : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,11 @@
+namespace Timberborn.BonusSystem
+{
+  public enum BonusType
+  {
+    MovementSpeed,
+    WorkingSpeed,
+    CarryingCapacity,
+    LifeExpectancy,
+    GrowthSpeed,
+  }
+}

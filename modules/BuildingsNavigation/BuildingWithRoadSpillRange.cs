@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.BuildingsNavigation
+{
+  public class BuildingWithRoadSpillRange : MonoBehaviour
+  {
+  }
+}

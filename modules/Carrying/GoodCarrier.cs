@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Timberborn.Carrying
+{
+  public class GoodCarrier : MonoBehaviour
+  {
+    public int LiftingCapacity;
+  }
+}

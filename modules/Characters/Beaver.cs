@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Characters
+{
+  public class Beaver : MonoBehaviour
+  {
+  }
+}

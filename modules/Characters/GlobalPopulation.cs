@@ -1,0 +1,20 @@
+using System.Linq;
+using Timberborn.EntitySystem;
+
+namespace Timberborn.Characters
+{
+  /// <summary>
+  /// Counts the beavers among the entities alive in the game.
+  /// </summary>
+  public class GlobalPopulation
+  {
+    private readonly EntityService _entityService;
+
+    public GlobalPopulation(EntityService entityService)
+    {
+      _entityService = entityService;
+    }
+
+    public int NumberOfBeavers => _entityService.Entities.Count(entity => entity.GetComponent<Beaver>());
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.ConstructibleSystem
+{
+  public interface IFinishedStateListener
+  {
+    void OnEnterFinishedState();
+
+    void OnExitFinishedState();
+  }
+}

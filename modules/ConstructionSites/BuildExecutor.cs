@@ -1,0 +1,9 @@
+using Timberborn.BehaviorSystem;
+using UnityEngine;
+
+namespace Timberborn.ConstructionSites
+{
+  public class BuildExecutor : MonoBehaviour, IExecutor
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.Core
+{
+  public interface IPreviewSelectionListener
+  {
+    void OnSelect(bool isOnePreviewShown);
+
+    void OnUnselect();
+  }
+}

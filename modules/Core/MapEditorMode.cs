@@ -1,0 +1,9 @@
+namespace Timberborn.Core
+{
+  public class MapEditorMode
+  {
+    public bool IsMapEditor { get; }
+
+    public MapEditorMode(bool isMapEditor) => IsMapEditor = isMapEditor;
+  }
+}

@@ -1,0 +1,9 @@
+using UnityEngine.UIElements;
+
+namespace Timberborn.CoreUIT
+{
+  public interface IContainerInitializer
+  {
+    VisualElement InitializeContainer(UIDocument uiDocument);
+  }
+}

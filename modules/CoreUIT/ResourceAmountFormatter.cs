@@ -1,0 +1,7 @@
+namespace Timberborn.CoreUIT
+{
+  public class ResourceAmountFormatter
+  {
+    public string Format(string resourceName, int amount) => $"{amount} {resourceName}";
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.CoreUIT
+{
+  public static class SpecialStrings
+  {
+    public static readonly string RowStarter = "• ";
+  }
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityEngine.UIElements;
+
+namespace Timberborn.CoreUIT
+{
+  public class VisualElementLoader
+  {
+    private static readonly string ViewsDirectory = "UI/Views/";
+
+    public VisualElement LoadVisualElement(string elementName) => LoadVisualTreeAsset(elementName).Instantiate();
+
+    public VisualTreeAsset LoadVisualTreeAsset(string elementName)
+    {
+      VisualTreeAsset visualTreeAsset = Resources.Load<VisualTreeAsset>(ViewsDirectory + elementName);
+      return visualTreeAsset ? visualTreeAsset : throw new ArgumentException($"No view {elementName}");
+    }
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Emptying
+{
+  public class RemoveUnwantedStockWorkplaceBehavior : MonoBehaviour
+  {
+  }
+}

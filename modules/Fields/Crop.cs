@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Fields
+{
+  public class Crop : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Forestry
+{
+  public class TreeComponent : MonoBehaviour
+  {
+  }
+}

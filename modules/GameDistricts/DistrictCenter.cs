@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Timberborn.GameDistricts
+{
+  public class DistrictCenter : MonoBehaviour
+  {
+    public string DistrictName => name;
+  }
+}

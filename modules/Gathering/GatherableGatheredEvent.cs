@@ -1,0 +1,12 @@
+namespace Timberborn.Gathering
+{
+  public class GatherableGatheredEvent
+  {
+    public GatherableGatheredEvent(Gatherable gatherable)
+    {
+      Gatherable = gatherable;
+    }
+
+    public Gatherable Gatherable { get; }
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.Goods
+{
+  public enum GoodContainer
+  {
+    Box,
+    Pile,
+    Liquid
+  }
+}

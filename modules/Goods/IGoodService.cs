@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Timberborn.Goods
+{
+  public interface IGoodService
+  {
+    GoodSpecification GetGood(string goodId);
+
+    IEnumerable<GoodSpecification> GetGoodSpecifications();
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Hauling
+{
+  public class HaulCandidate : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Timberborn.Hauling
+{
+  public interface IHaulBehaviorProvider
+  {
+    IEnumerable<WeightedBehavior> GetWeightedBehaviors();
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.InventorySystem
+{
+  public interface IInventoryFilter
+  {
+    bool InventoryIsAcceptable(Inventory inventory);
+  }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Timberborn.InventorySystem
+{
+  public class InventoryChangedEventArgs : EventArgs
+  {
+  }
+}

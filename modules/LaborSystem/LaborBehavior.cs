@@ -1,0 +1,8 @@
+using Timberborn.BehaviorSystem;
+
+namespace Timberborn.LaborSystem
+{
+  public abstract class LaborBehavior : Behavior
+  {
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.Language
+{
+  public static class LanguageSettings
+  {
+    public static readonly string LanguageKey = "Language";
+  }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Timberborn.NaturalResources
+{
+  public class CoordinatesOffseter : MonoBehaviour
+  {
+    public Vector2Int CoordinatesOffset;
+  }
+}

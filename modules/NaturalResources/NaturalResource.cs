@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.NaturalResources
+{
+  public class NaturalResource : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,12 @@
+using Bindito.Core;
+
+namespace Timberborn.NaturalResources
+{
+  public class NaturalResourcesConfigurator : IConfigurator
+  {
+    public void Configure(IContainerDefinition containerDefinition)
+    {
+      containerDefinition.Bind<NaturalResourcePlanter>().AsSingleton();
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.Persistence
+{
+  public interface IEntitySaver
+  {
+    IObjectSaver GetComponent(ComponentKey key);
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.Persistence
+{
+  public interface IPostInitializableLoadedEntity
+  {
+    void PostInitializeLoadedEntity();
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.Persistence
+{
+  public interface ISaveableSingleton
+  {
+    void Save(ISingletonSaver singletonSaver);
+  }
+}

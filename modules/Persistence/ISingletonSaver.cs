@@ -1,0 +1,7 @@
+namespace Timberborn.Persistence
+{
+  public interface ISingletonSaver
+  {
+    IObjectSaver GetSingleton(SingletonKey key);
+  }
+}

@@ -1,0 +1,14 @@
+using Timberborn.Goods;
+
+namespace Timberborn.Ruins
+{
+  public class RuinYieldDecreasedEvent
+  {
+    public RuinYieldDecreasedEvent(GoodAmount decreasedAmount)
+    {
+      DecreasedAmount = decreasedAmount;
+    }
+
+    public GoodAmount DecreasedAmount { get; }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.SelectionSystem
+{
+  public class GameObjectUnselectedEvent
+  {
+  }
+}

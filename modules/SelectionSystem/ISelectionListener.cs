@@ -1,0 +1,9 @@
+namespace Timberborn.SelectionSystem
+{
+  public interface ISelectionListener
+  {
+    void OnSelect();
+
+    void OnUnselect();
+  }
+}

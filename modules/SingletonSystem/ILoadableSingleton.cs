@@ -1,0 +1,7 @@
+namespace Timberborn.SingletonSystem
+{
+  public interface ILoadableSingleton
+  {
+    void Load();
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.SingletonSystem
+{
+  public interface IPostLoadableSingleton
+  {
+    void PostLoad();
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.SingletonSystem
+{
+  public class NewGameInitializedEvent
+  {
+  }
+}

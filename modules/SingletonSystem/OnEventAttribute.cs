@@ -1,0 +1,9 @@
+using System;
+
+namespace Timberborn.SingletonSystem
+{
+  [AttributeUsage(AttributeTargets.Method)]
+  public class OnEventAttribute : Attribute
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace Timberborn.StoreSystem
+{
+  public interface IStore
+  {
+    bool GameIsAllowedToStart { get; }
+
+    string Language { get; }
+  }
+}

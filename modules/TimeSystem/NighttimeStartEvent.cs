@@ -1,0 +1,6 @@
+namespace Timberborn.TimeSystem
+{
+  public class NighttimeStartEvent
+  {
+  }
+}

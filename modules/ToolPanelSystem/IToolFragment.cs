@@ -1,0 +1,9 @@
+using UnityEngine.UIElements;
+
+namespace Timberborn.ToolPanelSystem
+{
+  public interface IToolFragment
+  {
+    VisualElement InitializeFragment();
+  }
+}

@@ -1,0 +1,7 @@
+namespace Timberborn.ToolPanelSystem
+{
+  public enum ToolPanelSection
+  {
+    AboveCommonFooter
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.ToolSystem
+{
+  public abstract class Tool
+  {
+  }
+}

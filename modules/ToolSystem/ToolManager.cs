@@ -1,0 +1,18 @@
+namespace Timberborn.ToolSystem
+{
+  public class ToolManager
+  {
+    // Null while the default tool (plain selection) is active.
+    public Tool ActiveTool { get; private set; }
+
+    public void SwitchTool(Tool tool)
+    {
+      ActiveTool = tool;
+    }
+
+    public void SwitchToDefaultTool()
+    {
+      ActiveTool = null;
+    }
+  }
+}

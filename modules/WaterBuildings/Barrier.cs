@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.WaterBuildings
+{
+  public class Barrier : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.WorkSystem
+{
+  public class WorkerRootBehavior : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using Timberborn.BehaviorSystem;
+
+namespace Timberborn.WorkSystem
+{
+  public abstract class WorkplaceBehavior : Behavior
+  {
+  }
+}

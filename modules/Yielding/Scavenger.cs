@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Yielding
+{
+  public class Scavenger : MonoBehaviour
+  {
+  }
+}

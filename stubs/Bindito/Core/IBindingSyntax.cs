@@ -1,0 +1,11 @@
+// Stands in for the dependency-injection library: what a binding is bound to.
+using System;
+
+namespace Bindito.Core {
+  public interface IBindingSyntax<TBound> {
+    IScopeSyntax To<TImplementation>() where TImplementation : class, TBound;
+    IScopeSyntax ToProvider<TProvider>() where TProvider : IProvider<TBound>;
+    IScopeSyntax ToProvider(Func<TBound> provider);
+    void ToInstance(TBound instance);
+  }
+}

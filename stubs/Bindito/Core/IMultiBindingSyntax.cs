@@ -1,0 +1,5 @@
+// Stands in for the dependency-injection library: the syntax of MultiBind<T>().
+namespace Bindito.Core {
+  public interface IMultiBindingSyntax<TBound> : IBindingSyntax<TBound> {
+  }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the engine's Label.
+namespace UnityEngine.UIElements
+{
+  public class Label : TextElement
+  {
+  }
+}

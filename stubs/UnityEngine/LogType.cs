@@ -1,0 +1,12 @@
+// Stand-in for the engine's LogType.
+namespace UnityEngine
+{
+  public enum LogType
+  {
+    Error,
+    Assert,
+    Warning,
+    Log,
+    Exception
+  }
+}
