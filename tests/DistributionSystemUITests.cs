@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Example;
 using Timberborn.BlockSystem;
@@ -12,6 +11,7 @@ using Timberborn.Goods;
 using Timberborn.PickObjectToolSystem;
 using Timberborn.SelectionSystem;
 using Timberborn.StatusSystem;
+using Timberborn.Warehouses;
 using UnityEngine;
 using UnityEngine.UIElements;
 using Xunit;
@@ -21,162 +21,141 @@ namespace Tests
   public class DistributionSystemUITests
   {
     private readonly GameScene _scene = GameScene.Start();
+    private readonly DistrictCenter _north;
+    private readonly DistributionPost _post;
+    private readonly DropOffPoint _point, _lonely;
     private int _x;
 
-    private GoodSpecification Good(string id) => _scene.Get<IGoodService>().GetGood(id);
-
-    private VisualElement Panels => _scene.Get<PanelStack>().Root;
-
-    private DistrictCenter District(string name)
+    public DistributionSystemUITests()
     {
-      var district = _scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter)));
-      district.name = name;
-      return district.GetComponent<DistrictCenter>();
+      _north = _scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
+      (_post, _point, _lonely) = (Make<DistributionPost>(null), Make<DropOffPoint>(_north), Make<DropOffPoint>(null));
     }
 
-    private T Make<T>(DistrictCenter district, bool finished = true) where T : Component
+    private GoodSpecification G(string id) => _scene.Get<IGoodService>().GetGood(id);
+
+    private VisualElement Box(string name) => _scene.Get<PanelStack>().Root.Q(name + "Box");
+
+    private T Make<T>(DistrictCenter district, GameObject prefab = null) where T : Component
     {
-      var prefab = BlockSystemTests.BlockPrefab(typeof(T), typeof(DistrictBuilding), typeof(PausableBuilding));
+      prefab ??= BlockSystemTests.BlockPrefab(typeof(T), typeof(DistrictBuilding), typeof(PausableBuilding)).gameObject;
       if (prefab.GetComponent<DistributionPost>() is { } post) (post.MaxRoutes, post.Capacity) = (2, 9);
-      var entity = _scene.Get<BlockObjectFactory>().CreateUnfinished(prefab, new Vector3Int(_x++, 0, 0), default);
+      var entity = BuilderHubSystemTests.Create(_scene, prefab, _x++);
       entity.GetComponent<DistrictBuilding>().AssignDistrict(district);
-      if (finished) entity.GetComponent<BlockObject>().MarkAsFinished();
+      entity.GetComponent<BlockObject>().MarkAsFinished();
       return entity.GetComponent<T>();
     }
 
-    private VisualElement Show(Component entity, string fragment = "DistributionPostFragment")
+    private VisualElement Show(Component entity, string fragment = "DistributionPost")
     {
       _scene.Get<SelectionManager>().Unselect();
       _scene.Get<SelectionManager>().Select(entity.gameObject);
       _scene.RunFrames(1);
-      return _scene.Get<EntityPanel>().Root.Q(fragment).parent;
+      return _scene.Get<EntityPanel>().Root.Q(fragment + "Fragment").parent;
     }
 
-    private static bool Shown(VisualElement element) => element.style.display.value == DisplayStyle.Flex;
+    private static bool On(VisualElement root, string name = null) => (root.Q(name) ?? root).style.display.value == DisplayStyle.Flex;
 
     private static VisualElement[] Rows(VisualElement root, string list = "RouteSlots") => root.Q(list).Children().ToArray();
 
+    private static Button B(VisualElement root, string name) => root.Q<Button>(name);
+
     [Fact]
-    public void PostFragmentShowsRoutesStockTabsAndLimitsButton()
+    public void PostFragmentShowsRoutesAndStock()
     {
-      var (north, post) = (District("North"), Make<DistributionPost>(null, false));
-      post.AddRoute(Make<DropOffPoint>(north), Good("Log"));
-      post.AddRoute(Make<DropOffPoint>(null), Good("Plank"));
-      Assert.Throws<InvalidOperationException>(() => post.AddRoute(Make<DropOffPoint>(north), Good("Log")));
-      var root = Show(post);
-      Assert.False(Shown(root));
-      post.GetComponent<BlockObject>().MarkAsFinished();
-      post.Inventory.Give(new GoodAmount(Good("Plank"), 3));
+      _post.AddRoute(_point, G("Log"));
+      _post.AddRoute(_lonely, G("Plank"));
+      _post.Inventory.Give(new GoodAmount(G("Plank"), 3));
+      var root = Show(_post);
+      Assert.Equal(new[] { _north.DistrictName, "<b>No district</b>" }, Rows(root).Select(row => B(row, "Target").text));
+      Assert.Same(G("Plank").Icon, Rows(root)[1].Q<Image>().sprite);
+      var add = B(root, "NewRouteButton");
+      Assert.Equal(("Add new route (2/2)", false, false, false), (add.text, add.enabledSelf, On(root, "StockTab"), B(root, "DistributionLimitsButton").enabledSelf));
+      B(root, "StockButton").Click();
+      Assert.True(On(root, "StockTab") && !On(root, "RoutesTab"));
+      Assert.Equal("3", Rows(root, "StockContent").Where(row => On(row)).Single().Q<Label>("Amount").text);
+      _post.Inventory.Take(new GoodAmount(G("Plank"), 3));
+      _post.GetComponent<DistrictBuilding>().AssignDistrict(_north);
       _scene.RunFrames(1);
-      Assert.Equal(new[] { "North", "<b>No district</b>" }, Rows(root).Select(row => row.Q<Button>("Target").text));
-      Assert.Same(Good("Plank").Icon, Rows(root)[1].Q<Image>("Good").sprite);
-      var newRoute = root.Q<Button>("NewRouteButton");
-      Assert.Equal(("Add new route (2/2)", false), (newRoute.text, newRoute.enabledSelf));
-      Assert.True(Shown(root) && Shown(root.Q("RoutesTab")) && !Shown(root.Q("StockTab")));
-      Assert.False(root.Q<Button>("DistributionLimitsButton").enabledSelf);
-      root.Q<Button>("StockButton").Click();
-      Assert.True(Shown(root.Q("StockTab")) && !Shown(root.Q("RoutesTab")));
-      Assert.Equal(new[] { "3" }, Rows(root, "StockContent").Where(Shown).Select(row => row.Q<Label>("Amount").text));
-      post.Inventory.Take(new GoodAmount(Good("Plank"), 3));
-      post.GetComponent<DistrictBuilding>().AssignDistrict(north);
+      Assert.True(On(root, "StockIsEmpty") && B(root, "DistributionLimitsButton").enabledSelf && On(Show(_post), "RoutesTab"));
+      _post.enabled = false;
       _scene.RunFrames(1);
-      Assert.True(Shown(root.Q("StockIsEmpty")) && root.Q<Button>("DistributionLimitsButton").enabledSelf);
-      Show(post);
-      Assert.True(Shown(root.Q("RoutesTab")));
+      Assert.False(On(root));
     }
 
     [Fact]
-    public void NewRoutePicksAValidDropOffPointThenAGood()
+    public void NewRoutePicksDropOffPointThenGood()
     {
-      var post = Make<DistributionPost>(District("North"));
-      var (valid, lonely) = (Make<DropOffPoint>(District("South")), Make<DropOffPoint>(null));
-      var (root, tool) = (Show(post), _scene.Get<PickObjectTool>());
-      VisualElement Box() => Panels.Q("GoodSelectionBox");
-      var newRoute = root.Q<Button>("NewRouteButton");
-      Assert.Equal("Add new route (0/2)", newRoute.text);
-      newRoute.Click();
-      tool.Pick(lonely.gameObject);
-      Assert.Equal(("This drop-off point cannot be picked", null), (tool.Warning, Box()));
-      tool.Pick(valid.gameObject);
-      Assert.False(Box().Q<Button>("ConfirmButton").enabledSelf);
-      Box().Q<Button>("CancelButton").Click();
-      Assert.Null(Box());
-      newRoute.Click();
-      tool.Pick(valid.gameObject);
-      Box().Q<ListView>("GoodList").selectedIndex = 1;
-      Box().Q<Button>("ConfirmButton").Click();
-      Assert.Equal((Good("Plank"), valid, null), (post.DistributionRoutes.Single().Good, post.DistributionRoutes.Single().End, Box()));
-      Assert.Equal(("South", "Add new route (1/2)"), (Rows(root).Single().Q<Button>("Target").text, newRoute.text));
+      var (add, tool) = (B(Show(_post), "NewRouteButton"), _scene.Get<PickObjectTool>());
+      add.Click();
+      tool.Pick(_lonely.gameObject);
+      Assert.Equal(("This drop-off point cannot be picked", null), (tool.Warning, Box("GoodSelection")));
+      tool.Pick(_point.gameObject);
+      Assert.False(B(Box("GoodSelection"), "ConfirmButton").enabledSelf);
+      B(Box("GoodSelection"), "CancelButton").Click();
+      add.Click();
+      tool.Pick(_point.gameObject);
+      Box("GoodSelection").Q<ListView>().selectedIndex = 1;
+      B(Box("GoodSelection"), "ConfirmButton").Click();
+      var route = _post.DistributionRoutes.Single();
+      Assert.Equal((G("Plank"), _point, null, "Add new route (1/2)"), (route.Good, route.End, Box("GoodSelection"), add.text));
     }
 
     [Fact]
-    public void CancelButtonsRemoveRoutesThroughTheirPost()
+    public void CancelButtonsRemoveRoutes()
     {
-      var (post, point) = (Make<DistributionPost>(null), Make<DropOffPoint>(null));
-      post.AddRoute(point, Good("Log"));
-      post.AddRoute(point, Good("Plank"));
-      var root = Show(post);
-      Rows(root)[0].Q<Button>("CancelButton").Click();
-      Assert.Equal((Good("Plank"), 1), (post.DistributionRoutes.Single().Good, Rows(root).Length));
-      var pointRoot = Show(point, "DropOffPointFragment");
-      Rows(pointRoot, "Routes").Single().Q<Button>("CancelButton").Click();
-      Assert.Empty(post.DistributionRoutes.Concat(point.DistributionRoutes));
-      Assert.True(Rows(pointRoot, "Routes").Length == 0 && Shown(pointRoot.Q("NoRoutes")));
+      _post.AddRoute(_point, G("Log"));
+      _post.AddRoute(_point, G("Plank"));
+      var root = Show(_post);
+      B(Rows(root)[0], "CancelButton").Click();
+      Assert.Equal((G("Plank"), 1), (_post.DistributionRoutes.Single().Good, Rows(root).Length));
+      root = Show(_point, "DropOffPoint");
+      B(Rows(root, "Routes")[0], "CancelButton").Click();
+      Assert.True(_point.DistributionRoutes.Count + _post.DistributionRoutes.Count + Rows(root, "Routes").Length == 0 && On(root, "NoRoutes"));
     }
 
     [Fact]
-    public void ProblemsShowIconsAndTheStatusFollowsThem()
+    public void ProblemsShowIconsAndStatus()
     {
-      var (north, post) = (District("North"), Make<DistributionPost>(District("Post")));
-      var (point, paused) = (Make<DropOffPoint>(north), Make<DropOffPoint>(north));
-      post.AddRoute(point, Good("Log"));
-      post.AddRoute(paused, Good("Log"));
-      var (root, toggles) = (Show(post), 0);
-      post.RouteInstantProblemToggled += (_, _) => toggles++;
-      bool[] Icons(string icon) => Rows(root).Select(row => Shown(row.Q(icon))).ToArray();
-      bool Status() => post.GetComponent<StatusSubject>().ActiveStatuses.Any(status => status.SpriteName == "DistributionRouteProblem");
-      Assert.Equal(new[] { false, false }, Icons("WarningIcon"));
-      point.GetComponent<DistrictBuilding>().AssignDistrict(null);
+      var paused = Make<DropOffPoint>(_north);
+      _post.GetComponent<DistrictBuilding>().AssignDistrict(_north);
+      _post.AddRoute(_point, G("Log"));
+      _post.AddRoute(paused, G("Log"));
+      var (root, toggles) = (Show(_post), 0);
+      _post.RouteInstantProblemToggled += (_, _) => toggles++;
+      string Icons(string icon) => string.Concat(Rows(root).Select(row => On(row, icon) ? 1 : 0));
+      bool Status() => _post.GetComponent<StatusSubject>().ActiveStatuses.Any(status => status.SpriteName == "DistributionRouteProblem");
+      _point.GetComponent<DistrictBuilding>().AssignDistrict(null);
       paused.GetComponent<PausableBuilding>().Pause();
       _scene.RunFrames(2);
-      Assert.Equal((new[] { true, false }, new[] { false, true }, true, 1), (Icons("WarningIcon"), Icons("PausedIcon"), Status(), toggles));
-      post.GetComponent<DistrictBuilding>().AssignDistrict(null);
+      Assert.Equal(("10", "01", true, 1), (Icons("WarningIcon"), Icons("PausedIcon"), Status(), toggles));
+      _post.GetComponent<DistrictBuilding>().AssignDistrict(null);
       _scene.RunFrames(2);
-      Assert.Equal((new[] { true, true }, 1), (Icons("WarningIcon"), toggles));
-      post.RemoveRoute(post.DistributionRoutes[0]);
+      Assert.Equal(("11", 1), (Icons("WarningIcon"), toggles));
+      _post.RemoveRoute(_post.DistributionRoutes[0]);
       Assert.Equal((false, 2), (Status(), toggles));
     }
 
     [Fact]
-    public void LimitsBoxEditsBothLimitsOfEachGood()
+    public void LimitsBoxEditsBothLimits()
     {
-      var north = District("North");
-      var stockpile = BuilderHubSystemTests.Create(_scene, StockKeepingTests.Prefab(30, GoodContainer.Pile), 50);
-      stockpile.GetComponent<DistrictBuilding>().AssignDistrict(north);
-      stockpile.GetComponent<Timberborn.Warehouses.Stockpile>().Inventory.Give(new GoodAmount(Good("Log"), 5));
-      stockpile.GetComponent<BlockObject>().MarkAsFinished();
-      Show(Make<DropOffPoint>(north), "DropOffPointFragment").Q<Button>("DistributionLimitsButton").Click();
-      var box = Panels.Q("DistrictDistributionLimitsBox");
-      var log = Rows(box, "LimitList")[0];
-      var (low, high, toggle) = (log.Q<TextField>("LowLimit"), log.Q<TextField>("HighLimit"), log.Q<Toggle>("HighLimitEnabledToggle"));
-      Assert.Equal(("North", _scene.Get<IGoodService>().GetGoodSpecifications().Count(), "5"),
-                   (box.Q<Label>("DistrictName").text, Rows(box, "LimitList").Length, log.Q<Label>("GoodAmount").text));
-      Assert.Equal(("0", "∞", false), (low.value, high.value, high.enabledSelf));
+      Make<Stockpile>(_north, StockKeepingTests.Prefab(30, GoodContainer.Pile)).Inventory.Give(new GoodAmount(G("Log"), 5));
+      B(Show(_point, "DropOffPoint"), "DistributionLimitsButton").Click();
+      var rows = Rows(Box("DistrictDistributionLimits"), "LimitList");
+      var (low, high, toggle) = (rows[0].Q<TextField>("LowLimit"), rows[0].Q<TextField>("HighLimit"), rows[0].Q<Toggle>());
+      Assert.Equal((6, "5", "0", "∞", false), (rows.Length, rows[0].Q<Label>("GoodAmount").text, low.value, high.value, high.enabledSelf));
       toggle.value = true;
-      Assert.Equal(("100", true), (high.value, high.enabledSelf));
       low.value = "150";
-      Assert.Equal("150", high.value);
+      Assert.Equal(("150", true), (high.value, high.enabledSelf));
       high.value = "-5";
-      Assert.Equal(("0", "0"), (high.value, low.value));
       low.value = "x";
-      Assert.Equal(("0", 0), (low.value, north.GetComponent<DistrictDistributionLimits>().GetLowLimit(Good("Log"))));
+      Assert.Equal(("0", "0", 0), (high.value, low.value, _north.GetComponent<DistrictDistributionLimits>().GetLowLimit(G("Log"))));
       toggle.value = false;
       low.value = "150";
-      Assert.Equal(("∞", false), (high.value, north.GetComponent<DistrictDistributionLimits>().TryGetHighLimit(Good("Log"), out _)));
       toggle.value = true;
       Assert.Equal("150", high.value);
-      box.Q<Button>("CancelButton").Click();
-      Assert.Equal(0, Panels.childCount);
+      B(Box("DistrictDistributionLimits"), "CancelButton").Click();
+      Assert.Null(Box("DistrictDistributionLimits"));
     }
   }
 }

@@ -42,6 +42,7 @@ namespace Tests
       soil.AddMoisturizer(new Vector2Int(1, 2), 0);
       Assert.Equal("Watered", Shown(2));
       soil.RemoveMoisturizer(new Vector2Int(1, 2), 0);
+      Assert.Equal("Dies in 0.5 days without water", Shown(2));
       Assert.Equal("Dried out", Shown(125));
     }
 

@@ -3,7 +3,6 @@ using Timberborn.BlockSystem;
 using Timberborn.Coordinates;
 using Timberborn.EntityPanelSystem;
 using Timberborn.EntitySystem;
-using Timberborn.Ruins;
 using Timberborn.SelectionSystem;
 using UnityEngine;
 using UnityEngine.UIElements;
@@ -16,12 +15,8 @@ namespace Tests
     [Fact]
     public void ButtonReplacesSelectedRuinWithNewOneOfSamePrefabAndPlaceAndSelectsIt()
     {
-      var prefab = RuinsUITests.RuinPrefab(4);
-      prefab.gameObject.AddComponent<Prefab>().PrefabName = "Ruin";
-      prefab.gameObject.AddComponent<SelectionRecorder>();
-      var collection = prefab.gameObject.AddComponent<ManualObjectCollection>();
-      collection.Groups = new[] { new ManualObjectCollectionGroup { Objects = new Object[] { prefab.gameObject } } };
-      var scene = GameScene.Start(new SceneOptions { Bindings = d => d.MultiBind<IObjectCollection>().ToInstance(collection) });
+      BlockObject prefab = null;
+      var scene = GameScene.Start(new SceneOptions { Bindings = d => d.MultiBind<IObjectCollection>().ToInstance(Collection(prefab = Prefab())) });
       var old = scene.Get<BlockObjectFactory>().Create(prefab, new Vector3Int(2, 3, 0), Orientation.Cw90);
       scene.Get<SelectionManager>().Select(old);
 
@@ -30,8 +25,24 @@ namespace Tests
       var ruin = scene.Get<BlockService>().GetBottomObjectAt(new Vector3Int(2, 3, 0));
       Assert.False(old);
       Assert.Equal(Orientation.Cw90, ruin.Orientation);
-      Assert.NotNull(ruin.GetComponent<Ruin>());
+      Assert.Equal("Ruin", ruin.GetComponent<Prefab>().PrefabName);
       Assert.True(ruin.GetComponent<SelectionRecorder>().Selected);
+    }
+
+    private static BlockObject Prefab()
+    {
+      var prefab = RuinsUITests.RuinPrefab(4);
+      var prefabComponent = prefab.gameObject.AddComponent<Prefab>();
+      (prefabComponent.PrefabName, prefabComponent.BackwardCompatiblePrefabNames) = ("Ruin", new string[0]);
+      prefab.gameObject.AddComponent<SelectionRecorder>();
+      return prefab;
+    }
+
+    private static ManualObjectCollection Collection(BlockObject prefab)
+    {
+      var collection = new GameObject().AddComponent<ManualObjectCollection>();
+      collection.Groups = new[] { new ManualObjectCollectionGroup { Objects = new Object[] { prefab.gameObject } } };
+      return collection;
     }
 
     public class SelectionRecorder : MonoBehaviour, ISelectionListener

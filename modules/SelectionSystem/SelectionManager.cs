@@ -15,6 +15,11 @@ namespace Timberborn.SelectionSystem
 
     public void Select(GameObject target)
     {
+      // Selecting the selected object again keeps it selected as it is.
+      if (_selectedObject == target)
+      {
+        return;
+      }
       Unselect();
       _selectedObject = target;
       foreach (ISelectionListener selectionListener in target.GetComponents<ISelectionListener>())

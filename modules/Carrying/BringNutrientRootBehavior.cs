@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Carrying
+{
+  public class BringNutrientRootBehavior : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.DeathSystem
+{
+  public class DeadRootBehavior : MonoBehaviour
+  {
+  }
+}

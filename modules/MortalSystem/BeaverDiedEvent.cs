@@ -1,0 +1,6 @@
+namespace Timberborn.MortalSystem
+{
+  public class BeaverDiedEvent
+  {
+  }
+}

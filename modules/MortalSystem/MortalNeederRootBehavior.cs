@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.MortalSystem
+{
+  public class MortalNeederRootBehavior : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.Reproduction
+{
+  public class BeaverBornEvent
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Reproduction
+{
+  public class Child : MonoBehaviour
+  {
+  }
+}

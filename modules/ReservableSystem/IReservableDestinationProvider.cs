@@ -1,0 +1,9 @@
+using Timberborn.WalkingSystem;
+
+namespace Timberborn.ReservableSystem
+{
+  public interface IReservableDestinationProvider
+  {
+    IDestination Destination { get; }
+  }
+}

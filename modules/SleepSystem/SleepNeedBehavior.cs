@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.SleepSystem
+{
+  public class SleepNeedBehavior : MonoBehaviour
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace Timberborn.WalkingSystem
+{
+  public interface IDestination
+  {
+  }
+}

@@ -1,0 +1,9 @@
+using Timberborn.BehaviorSystem;
+using UnityEngine;
+
+namespace Timberborn.WalkingSystem
+{
+  public class WalkToAccessibleExecutor : MonoBehaviour, IExecutor
+  {
+  }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Timberborn.Wandering
+{
+  public class WanderRootBehavior : MonoBehaviour
+  {
+  }
+}
