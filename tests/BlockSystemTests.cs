@@ -70,7 +70,9 @@ namespace Tests
       var blocks = scene.Get<BlockService>();
       var top = BlockPrefab(BlockOccupationSpecification.Top, BlockOccupationSpecification.None);
       var topEntity = factory.Create(top, new Vector3Int(2, 3, 1), Orientation.Cw90);
-      var entity = factory.Create(BlockPrefab(typeof(FinishedBlockObject), typeof(Listener)), new Vector3Int(2, 3, 1), Orientation.Cw0);
+      var entity = factory.CreateUnfinished(BlockPrefab(typeof(FinishedBlockObject), typeof(Listener)), new Vector3Int(2, 3, 1), Orientation.Cw0);
+      Assert.Equal("finished ", entity.GetComponent<Listener>().Log);
+      entity.GetComponent<BlockObject>().MarkAsFinished();
 
       Assert.Equal(new[] { new Vector3Int(2, 3, 1) }, topEntity.GetComponent<BlockObject>().PositionedBlocks.GetOccupiedCoordinates());
       Assert.Same(entity, blocks.GetBottomObjectAt(new Vector3Int(2, 3, 1)).gameObject);

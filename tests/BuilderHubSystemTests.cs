@@ -13,6 +13,7 @@ using Timberborn.PrioritySystem;
 using Timberborn.WorkSystem;
 using UnityEngine;
 using Xunit;
+using static Tests.BlockSystemTests;
 
 namespace Tests
 {
@@ -20,14 +21,6 @@ namespace Tests
   {
     private static readonly Type[] Site = { typeof(BlockObject), typeof(Accessible), typeof(ConstructionSite) };
     private readonly GameScene _scene = GameScene.Start();
-
-    internal static GameObject Prefab(params Type[] components)
-    {
-      var prefab = new GameObject("Prefab");
-      prefab.SetActive(false);
-      Array.ForEach(components, component => prefab.AddComponent(component));
-      return prefab;
-    }
 
     internal static GameObject Create(GameScene scene, GameObject prefab, int x, bool accessible = true)
     {

@@ -91,7 +91,7 @@ namespace Tests
       return prefab;
     }
 
-    private static GameObject Child(GameObject parent, string name, Type component = null)
+    internal static GameObject Child(GameObject parent, string name, Type component = null)
     {
       var child = new GameObject(name);
       child.transform.SetParent(parent.transform);

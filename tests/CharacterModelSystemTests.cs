@@ -31,11 +31,7 @@ namespace Tests
       var scene = GameScene.Start();
       var prefab = BlockSystemTests.Prefab(typeof(ModelAttachments), typeof(CharacterColliderSpec), typeof(CharacterCollider));
       BlockSystemTests.Set(prefab.GetComponent<CharacterColliderSpec>(), "_attachmentId", attachmentId);
-      var model = new GameObject("Model");
-      model.transform.SetParent(prefab.transform);
-      var prefabHead = new GameObject("Head");
-      prefabHead.transform.SetParent(model.transform);
-      prefabHead.SetActive(false);
+      BuildingsTests.Child(BuildingsTests.Child(prefab, "Model"), "Head").SetActive(false);
       var entity = scene.Get<EntityService>().Instantiate(prefab);
       head = entity.transform.GetChild(0).GetChild(0);
       return entity;

@@ -20,14 +20,8 @@ namespace Tests
 
     private Emptiable Building(params Type[] extraComponents)
     {
-      var prefab = new GameObject("Building");
-      prefab.SetActive(false);
-      prefab.AddComponent<SimpleOutputInventory>().Capacity = 5;
-      prefab.AddComponent<Emptiable>();
-      foreach (var type in extraComponents)
-      {
-        prefab.AddComponent(type);
-      }
+      var prefab = BlockSystemTests.Prefab(extraComponents.Prepend(typeof(Emptiable)).Prepend(typeof(SimpleOutputInventory)).ToArray());
+      prefab.GetComponent<SimpleOutputInventory>().Capacity = 5;
       var building = _scene.Get<EntityService>().Instantiate(prefab);
       building.GetComponent<Inventory>().Enable();
       return building.GetComponent<Emptiable>();

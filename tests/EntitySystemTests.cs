@@ -84,7 +84,7 @@ namespace Tests
       return prefab;
     }
 
-    private static ManualObjectCollection Collection(params GameObject[] prefabs)
+    internal static ManualObjectCollection Collection(params GameObject[] prefabs)
     {
       var collection = new GameObject("Collection").AddComponent<ManualObjectCollection>();
       collection.Groups = new[] { new ManualObjectCollectionGroup { Objects = prefabs } };

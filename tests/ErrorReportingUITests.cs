@@ -56,26 +56,6 @@ namespace Tests
       Assert.Null(scene.Get<SceneLoader>().RequestedScene);
     }
 
-    [Fact]
-    public void PanelTextsComeFromDefaultLanguage()
-    {
-      GameScene.Start();
-      var panel = NewPanel();
-      Assert.Equal("Error", panel.Title.text);
-      Assert.Equal("Exit game", panel.ExitButtonText.text);
-    }
-
-    [Fact]
-    public void SendingNeedsPrivacyToggle()
-    {
-      GameScene.Start();
-      var panel = NewPanel();
-      panel.PrivacyPolicyToggle.isOn = true;
-      Assert.True(panel.SendReportButton.interactable);
-      panel.PrivacyPolicyToggle.isOn = false;
-      Assert.False(panel.SendReportButton.interactable);
-    }
-
     [Theory]
     [InlineData(true, true, "Report sent")]
     [InlineData(false, true, "Sending failed")]
@@ -104,10 +84,15 @@ namespace Tests
     }
 
     [Fact]
-    public void PrivacyLinkOpensPolicyAndExitQuits()
+    public void PanelTextsPrivacyToggleLinkAndExitWork()
     {
       GameScene.Start();
       var panel = NewPanel();
+      Assert.Equal(("Error", "Exit game"), (panel.Title.text, panel.ExitButtonText.text));
+      panel.PrivacyPolicyToggle.isOn = true;
+      Assert.True(panel.SendReportButton.interactable);
+      panel.PrivacyPolicyToggle.isOn = false;
+      Assert.False(panel.SendReportButton.interactable);
       panel.PrivacyPolicyLinkButton.onClick.Invoke();
       panel.ExitButton.onClick.Invoke();
       Assert.Equal(Resources.Load<TextAsset>("Settings/PrivacyPolicyUrl").text.Trim(), Assert.Single(Application.OpenedUrls));

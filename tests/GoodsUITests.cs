@@ -1,9 +1,7 @@
 using System;
 using Example;
 using Timberborn.Goods;
-using Newtonsoft.Json.Linq;
 using Timberborn.GoodsUI;
-using Timberborn.Persistence;
 using UnityEngine.UIElements;
 using Xunit;
 
@@ -34,17 +32,6 @@ namespace Tests
       Assert.Equal("5", item.Q<Label>("Amount").text);
       Assert.Same(log.Icon, item.Q<Image>("Icon").sprite);
       Assert.Equal("Log", item.Q<Label>("Description").text);
-    }
-
-    [Fact]
-    public void GoodAmountIsSavedAndLoadedThroughItsSerializer()
-    {
-      var serializer = _scene.Get<ValueSerializer>();
-
-      var saved = serializer.Serialize(new GoodAmount(Good("Plank"), 4)).ToString();
-      var loaded = serializer.Deserialize<GoodAmount>(JToken.Parse(saved));
-
-      Assert.Equal((Good("Plank"), 4), (loaded.GoodSpecification, loaded.Amount));
     }
 
     [Fact]

@@ -3,7 +3,6 @@ using Timberborn.EntityPanelSystem;
 using Timberborn.EntitySystem;
 using Timberborn.LaborSystem;
 using Timberborn.SelectionSystem;
-using UnityEngine;
 using UnityEngine.UIElements;
 using Xunit;
 
@@ -15,10 +14,7 @@ namespace Tests
     public void ToggleShowsAndSwitchesTheSelectedWorkplace()
     {
       var scene = GameScene.Start();
-      var prefab = new GameObject("Workplace");
-      prefab.SetActive(false);
-      prefab.AddComponent<LaborWorkplaceBehavior>();
-      var workplace = scene.Get<EntityService>().Instantiate(prefab).GetComponent<LaborWorkplaceBehavior>();
+      var workplace = scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(LaborWorkplaceBehavior))).GetComponent<LaborWorkplaceBehavior>();
       var root = scene.Get<EntityPanel>().Root.Q("LaborWorkplaceBehaviorFragment").parent;
       var toggle = root.Q<Toggle>("Toggle");
 

@@ -53,13 +53,11 @@ namespace Tests
     public void TransputProviderHandsOutSpecificationsCopiedOnAwake()
     {
       GameScene.Start();
-      var gameObject = new GameObject();
-      gameObject.SetActive(false);
-      var provider = gameObject.AddComponent<TransputSpecificationsProvider>();
+      var provider = BlockSystemTests.Prefab(typeof(TransputSpecificationsProvider)).GetComponent<TransputSpecificationsProvider>();
       var specification = new TransputSpecification(Vector3Int.one, Direction3D.Top);
       provider.TransputSpecifications = new[] { specification };
       Assert.True(provider.GetTransputSpecifications().IsDefault);
-      gameObject.SetActive(true);
+      provider.gameObject.SetActive(true);
       provider.TransputSpecifications[0] = null;
       Assert.Equal(new[] { specification }, provider.GetTransputSpecifications().ToArray());
     }

@@ -7,7 +7,6 @@ using Timberborn.InventorySystem;
 using Timberborn.ResourceCountingSystem;
 using Timberborn.SimpleOutputBuildings;
 using Timberborn.SingletonSystem;
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -20,11 +19,8 @@ namespace Tests
 
     private Inventory Building(DistrictCenter district, bool finished, int logs)
     {
-      var prefab = new GameObject("Building");
-      prefab.SetActive(false);
-      prefab.AddComponent<SimpleOutputInventory>().Capacity = 10;
-      prefab.AddComponent<DistrictBuilding>();
-      var blockObject = prefab.AddComponent<BlockObject>();
+      var blockObject = BlockSystemTests.Prefab(typeof(SimpleOutputInventory), typeof(DistrictBuilding), typeof(BlockObject)).GetComponent<BlockObject>();
+      blockObject.GetComponent<SimpleOutputInventory>().Capacity = 10;
       var factory = _scene.Get<BlockObjectFactory>();
       var building = finished ? factory.Create(blockObject, default, default) : factory.CreateUnfinished(blockObject, default, default);
       building.GetComponent<DistrictBuilding>().AssignDistrict(district);
@@ -33,13 +29,8 @@ namespace Tests
       return inventory;
     }
 
-    private DistrictCenter District()
-    {
-      var prefab = new GameObject("District");
-      prefab.SetActive(false);
-      prefab.AddComponent<DistrictCenter>();
-      return _scene.Get<EntityService>().Instantiate(prefab).GetComponent<DistrictCenter>();
-    }
+    private DistrictCenter District() =>
+      _scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
 
     [Fact]
     public void CountsEnabledOutputStockGloballyAndForTheSwitchedDistrict()

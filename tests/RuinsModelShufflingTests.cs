@@ -16,7 +16,7 @@ namespace Tests
     public void ButtonReplacesSelectedRuinWithNewOneOfSamePrefabAndPlaceAndSelectsIt()
     {
       BlockObject prefab = null;
-      var scene = GameScene.Start(new SceneOptions { Bindings = d => d.MultiBind<IObjectCollection>().ToInstance(Collection(prefab = Prefab())) });
+      var scene = GameScene.Start(new SceneOptions { Bindings = d => d.MultiBind<IObjectCollection>().ToInstance(EntitySystemTests.Collection((prefab = Prefab()).gameObject)) });
       var old = scene.Get<BlockObjectFactory>().Create(prefab, new Vector3Int(2, 3, 0), Orientation.Cw90);
       scene.Get<SelectionManager>().Select(old);
 
@@ -36,13 +36,6 @@ namespace Tests
       (prefabComponent.PrefabName, prefabComponent.BackwardCompatiblePrefabNames) = ("Ruin", new string[0]);
       prefab.gameObject.AddComponent<SelectionRecorder>();
       return prefab;
-    }
-
-    private static ManualObjectCollection Collection(BlockObject prefab)
-    {
-      var collection = new GameObject().AddComponent<ManualObjectCollection>();
-      collection.Groups = new[] { new ManualObjectCollectionGroup { Objects = new Object[] { prefab.gameObject } } };
-      return collection;
     }
 
     public class SelectionRecorder : MonoBehaviour, ISelectionListener

@@ -23,15 +23,11 @@ namespace Tests
 
     private Inventory Building(bool perGood, bool disableAfterEmptying = false, int logs = 0)
     {
-      var prefab = new GameObject("Building");
-      prefab.SetActive(false);
-      var output = prefab.AddComponent<SimpleOutputInventory>();
+      var prefab = BlockSystemTests.Prefab(typeof(SimpleOutputInventory), typeof(BlockableBuilding), typeof(DistrictBuilding),
+                                           typeof(EmptyOutputWorkplaceBehavior), typeof(SimpleOutputInventoryHaulBehaviorProvider), typeof(BlockObject));
+      var output = prefab.GetComponent<SimpleOutputInventory>();
       (output.Capacity, output.AssignSuchCapacityToEveryGood, output.DisableAfterEmptying) = (10, perGood, disableAfterEmptying);
-      foreach (var type in new[] { typeof(BlockableBuilding), typeof(DistrictBuilding), typeof(EmptyOutputWorkplaceBehavior), typeof(SimpleOutputInventoryHaulBehaviorProvider) })
-      {
-        prefab.AddComponent(type);
-      }
-      var building = _scene.Get<BlockObjectFactory>().CreateUnfinished(prefab.AddComponent<BlockObject>(), default, default);
+      var building = _scene.Get<BlockObjectFactory>().CreateUnfinished(prefab.GetComponent<BlockObject>(), default, default);
       var inventory = building.GetComponent<SimpleOutputInventory>().Inventory;
       inventory.Give(new GoodAmount(Log, logs));
       building.GetComponent<BlockObject>().MarkAsFinished();
@@ -77,10 +73,7 @@ namespace Tests
     [Fact]
     public void EmptyingReservesCarriesToTheNearestDistrictInventoryWithRoom()
     {
-      var prefab = new GameObject("District");
-      prefab.SetActive(false);
-      prefab.AddComponent<DistrictCenter>();
-      var district = _scene.Get<EntityService>().Instantiate(prefab).GetComponent<DistrictCenter>();
+      var district = _scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
       var inventory = Building(false, logs: 7);
       inventory.GetComponent<DistrictBuilding>().AssignDistrict(district);
       var far = Receiver(district, 5);

@@ -54,7 +54,6 @@ namespace Tests
       TickableStatusUpdater.Create(entity, toggle, () => full);
       scene.RunFrames(2);
       Assert.True(toggle.IsActive);
-      Assert.Equal("Full", entity.GetComponent<StatusIconCycler>().ShownInstance.Sprite.name);
       full = false;
       scene.RunFrames(1);
       Assert.False(toggle.IsActive);

@@ -33,7 +33,7 @@ namespace Tests
 
     internal static GameObject Prefab(int capacity, GoodContainer container = GoodContainer.Box, params Type[] more)
     {
-      var prefab = BuilderHubSystemTests.Prefab(Stockpile.Concat(more).ToArray());
+      var prefab = BlockSystemTests.Prefab(Stockpile.Concat(more).ToArray());
       (prefab.GetComponent<Stockpile>().MaxCapacity, prefab.GetComponent<Stockpile>().WhitelistedContainer) = (capacity, container);
       return prefab;
     }
@@ -96,11 +96,11 @@ namespace Tests
     public void BehaviorsReserveOneCarryFromTheNearestSourceThatCanGiveIt()
     {
       var entities = _scene.Get<EntityService>();
-      _district = entities.Instantiate(BuilderHubSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
-      var beaverPrefab = BuilderHubSystemTests.Prefab(typeof(Beaver), typeof(GoodCarrier), typeof(GoodReserver));
+      _district = entities.Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
+      var beaverPrefab = BlockSystemTests.Prefab(typeof(Beaver), typeof(GoodCarrier), typeof(GoodReserver));
       beaverPrefab.GetComponent<GoodCarrier>().LiftingCapacity = 10;
       var beaver = entities.Instantiate(beaverPrefab);
-      var labor = entities.Instantiate(BuilderHubSystemTests.Prefab(typeof(BringDesiredGoodLaborBehavior), typeof(BuildingAccessible), typeof(Accessible)));
+      var labor = entities.Instantiate(BlockSystemTests.Prefab(typeof(BringDesiredGoodLaborBehavior), typeof(BuildingAccessible), typeof(Accessible)));
       labor.GetComponent<Accessible>().SetAccesses(new[] { Vector3.zero });
       var (target, near, far) = (Stock(0, 0), Stock(1, 24), Stock(3, 12));
       var plank = Spec("Plank");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Timberborn.EntitySystem;
-using UnityEngine;
 using Example;
 using Timberborn.TickSystem;
 using Xunit;
@@ -42,9 +41,7 @@ namespace Tests
     public void TickableComponentsStartOnceThenTickInEntityIdOrder()
     {
       var scene = GameScene.Start();
-      var prefab = new GameObject("Ticking");
-      prefab.SetActive(false);
-      prefab.AddComponent<RecordingTickable>();
+      var prefab = BlockSystemTests.Prefab(typeof(RecordingTickable));
       var ids = Enumerable.Range(0, 4).Select(_ => scene.Get<EntityService>().Instantiate(prefab).GetComponent<EntityComponent>().EntityId).ToList();
       RecordingTickable.Calls.Clear();
 

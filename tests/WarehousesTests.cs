@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using Example;
 using Timberborn.BlockSystem;
 using Timberborn.Buildings;
@@ -27,13 +26,6 @@ namespace Tests
       inventory.Give(new GoodAmount(inventory.OutputGoods.Single(), amount));
       entity.GetComponent<BlockObject>().MarkAsFinished();
       return (entity, inventory);
-    }
-
-    private static Transform Child(GameObject prefab, string name)
-    {
-      var child = new GameObject(name).transform;
-      child.SetParent(prefab.transform);
-      return child;
     }
 
     [Fact]
@@ -70,8 +62,7 @@ namespace Tests
     public void LogPileShowsStockUpToItsStacksChangingOnlyTheDifference()
     {
       var prefab = StockKeepingTests.Prefab(200, GoodContainer.Pile, typeof(BuildingModel), typeof(LogPileStockpileVisualizer));
-      typeof(BuildingModel).GetField("_finishedModel", BindingFlags.NonPublic | BindingFlags.Instance)
-        .SetValue(prefab.GetComponent<BuildingModel>(), Child(prefab, "Model").gameObject);
+      BlockSystemTests.Set(prefab.GetComponent<BuildingModel>(), "_finishedModel", BuildingsTests.Child(prefab, "Model"));
       var (entity, inventory) = Finished(prefab, 150);
       var log = inventory.OutputGoods.Single();
       string Shown() => string.Concat(entity.GetComponent<BuildingModel>().FinishedModel.transform.Cast<Transform>()
@@ -89,7 +80,7 @@ namespace Tests
     {
       var prefab = StockKeepingTests.Prefab(120, GoodContainer.Liquid, typeof(WaterTankWaterLevel));
       var level = prefab.GetComponent<WaterTankWaterLevel>();
-      (level.WaterPlane, level.MaxLevel) = (Child(prefab, "Plane"), 2.5f);
+      (level.WaterPlane, level.MaxLevel) = (BuildingsTests.Child(prefab, "Plane").transform, 2.5f);
       level.WaterPlane.localPosition = new Vector3(0, 0.5f, 0);
       var (entity, inventory) = Finished(prefab, 30);
       var plane = entity.GetComponent<WaterTankWaterLevel>().WaterPlane;

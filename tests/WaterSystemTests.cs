@@ -126,12 +126,8 @@ namespace Tests
     public void DepthMarkerFollowsWaterAndResetLowersHighestLevel()
     {
       var scene = Start(out var map);
-      var prefab = new GameObject("DepthMarker");
-      prefab.SetActive(false);
-      var blockObject = prefab.AddComponent<BlockObject>();
-      blockObject.BlocksSpecification = new BlocksSpecification { Size = Vector3Int.one, BlockSpecifications = new BlockSpecification[1] };
-      prefab.AddComponent<DepthMarker>();
-      var marker = scene.Get<BlockObjectFactory>().Create(blockObject, new Vector3Int(4, 4, 1), Orientation.Cw0).GetComponent<DepthMarker>();
+      var marker = scene.Get<BlockObjectFactory>().Create(BlockSystemTests.BlockPrefab(typeof(DepthMarker)), new Vector3Int(4, 4, 1), Orientation.Cw0)
+        .GetComponent<DepthMarker>();
       map.WaterDepths[Cell(4, 4)] = 1f;
 
       scene.RunFrames(1);

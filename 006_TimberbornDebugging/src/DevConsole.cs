@@ -5,9 +5,6 @@ using System.Linq;
 
 namespace Timberborn.Debugging
 {
-  /// <summary>
-  /// The developer console: the methods of every bound console module, run by name.
-  /// </summary>
   public class DevConsole
   {
     private readonly ImmutableArray<ConsoleMethod> _methods;

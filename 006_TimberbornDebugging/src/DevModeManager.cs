@@ -5,7 +5,5 @@ namespace Timberborn.Debugging
     public bool Enabled { get; private set; }
 
     public void Enable() => Enabled = true;
-
-    public void Disable() => Enabled = false;
   }
 }

@@ -22,8 +22,6 @@ namespace Timberborn.BlockSystem
 
     public bool IsFinished { get; private set; }
 
-    public bool IsPreview { get; private set; }
-
     public PositionedBlocks PositionedBlocks =>
       new(LocalBlocks().Select(block => BlockCalculations.PositionBlock(block, Coordinates, Orientation)));
 
@@ -61,7 +59,6 @@ namespace Timberborn.BlockSystem
 
     internal void MarkAsPreview()
     {
-      IsPreview = true;
       foreach (IPreviewStateListener listener in GetComponents<IPreviewStateListener>())
       {
         listener.OnEnterPreviewState();

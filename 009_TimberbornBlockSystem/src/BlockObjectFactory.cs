@@ -30,9 +30,6 @@ namespace Timberborn.BlockSystem
       return blockObject.gameObject;
     }
 
-    /// <summary>
-    /// A hidden entity outside the block service, shown and hidden through its Preview.
-    /// </summary>
     public GameObject CreatePreview(BlockObject prefab, Vector3Int coordinates, Orientation orientation)
     {
       BlockObject blockObject = Instantiate(prefab, coordinates, orientation);

@@ -2,6 +2,5 @@ namespace Timberborn.BlockSystem
 {
   public enum BlockObjectLayout
   {
-    Single,
   }
 }

@@ -11,9 +11,6 @@ namespace Timberborn.BlockSystem
     public IEnumerable<BlockObject> GetObjectsAt(Vector3Int coordinates) =>
       BlocksAt(coordinates).Select(entry => entry.BlockObject);
 
-    /// <summary>
-    /// The object whose block fills the bottom part of the cell.
-    /// </summary>
     public BlockObject GetBottomObjectAt(Vector3Int coordinates) =>
       BlocksAt(coordinates).FirstOrDefault(entry => (entry.Block.Occupations & BlockOccupations.Bottom) != 0).BlockObject;
 

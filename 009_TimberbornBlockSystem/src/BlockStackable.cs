@@ -2,7 +2,5 @@ namespace Timberborn.BlockSystem
 {
   public enum BlockStackable
   {
-    None,
-    BlockObject,
   }
 }

@@ -2,8 +2,5 @@ namespace Timberborn.BlockSystem
 {
   public enum MatterBelow
   {
-    Any,
-    Ground,
-    Stackable,
   }
 }

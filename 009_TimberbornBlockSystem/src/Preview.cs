@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace Timberborn.BlockSystem
 {
-  /// <summary>
-  /// Added to the entities that BlockObjectFactory creates as previews; they start hidden.
-  /// </summary>
   public class Preview : MonoBehaviour
   {
     public void Show(bool isOnePreviewShown)

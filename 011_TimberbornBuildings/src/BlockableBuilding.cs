@@ -11,9 +11,6 @@ namespace Timberborn.Buildings
 
     public bool IsUnblocked { get; private set; } = true;
 
-    /// <summary>
-    /// Raises BuildingBlocked or BuildingUnblocked only when the state changes.
-    /// </summary>
     public void SetBlocked(bool blocked)
     {
       if (IsUnblocked != blocked)

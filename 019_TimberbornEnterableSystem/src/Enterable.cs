@@ -17,17 +17,14 @@ namespace Timberborn.EnterableSystem
     public void AddEnterer(GameObject enterer)
     {
       _enterers.Add(enterer);
-      EntererAdded?.Invoke(this, new EntererAddedEventArgs(enterer));
+      EntererAdded?.Invoke(this, new EntererAddedEventArgs());
     }
 
-    /// <summary>
-    /// Raises EntererRemoved only for an occupant that was inside.
-    /// </summary>
     public void RemoveEnterer(GameObject enterer)
     {
       if (_enterers.Remove(enterer))
       {
-        EntererRemoved?.Invoke(this, new EntererRemovedEventArgs(enterer));
+        EntererRemoved?.Invoke(this, new EntererRemovedEventArgs());
       }
     }
   }

@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace Timberborn.EntityPanelSystem
 {
-  // Drives the entity panel once per frame.
   public class EntityPanelUpdater : MonoBehaviour
   {
     private EntityPanel _entityPanel;

@@ -23,10 +23,6 @@ namespace Timberborn.EntitySystem
 
     public GameObject Instantiate(GameObject prefab) => Instantiate(prefab, Guid.NewGuid(), null);
 
-    /// <summary>
-    /// Decorates and injects the inactive copy, runs the dedicated initializers, activates it
-    /// (Awake), lets beforeInitialization act, then pre-initializes and initializes it.
-    /// </summary>
     internal GameObject Instantiate(GameObject prefab, Guid entityId, Action<GameObject> beforeInitialization)
     {
       var entity = _instantiator.InstantiateInactive(prefab, null);

@@ -11,9 +11,6 @@ namespace Timberborn.MechanicalSystem
 
         public float Charge { get; private set; }
 
-        /// <summary>
-        /// The charge is clamped between zero and the capacity.
-        /// </summary>
         public void ModifyCharge(float chargeDelta)
         {
             Charge = Mathf.Clamp(Charge + chargeDelta, 0f, _capacity);

@@ -14,7 +14,6 @@ namespace Timberborn.StatusSystem
       _selectionManager = selectionManager;
     }
 
-    // Each call selects the next entity that has the alert, in turn.
     public void SelectNext(IGrouping<string, StatusToggle> alert)
     {
       List<StatusToggle> statusToggles = alert.ToList();

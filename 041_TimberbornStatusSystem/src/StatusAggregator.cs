@@ -12,7 +12,6 @@ namespace Timberborn.StatusSystem
       _statusService = statusService;
     }
 
-    // The active statuses of all entities, one group per status (its sprite name).
     public IEnumerable<IGrouping<string, StatusToggle>> StatusGroups =>
         _statusService.ActiveStatuses.GroupBy(statusToggle => statusToggle.SpriteName).ToList();
   }

@@ -22,7 +22,6 @@ namespace Timberborn.StatusSystem
       return _root;
     }
 
-    // One line per active alert status: its text and how many entities have it.
     public void UpdateAlertFragment()
     {
       _root.Clear();

@@ -4,7 +4,6 @@ using UnityEngine;
 
 namespace Timberborn.StatusSystem
 {
-  // Shows one floating icon of its entity at a time.
   public class StatusIconCycler : MonoBehaviour
   {
     private readonly List<StatusInstance> _statusInstances = new();
@@ -16,7 +15,6 @@ namespace Timberborn.StatusSystem
       _statusInstances.Add(statusInstance);
     }
 
-    // Moves to the next icon whose status is shown, or to none.
     public void Cycle()
     {
       List<StatusInstance> shown = _statusInstances.Where(instance => instance.StatusToggle.FloatingIconShown).ToList();

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 namespace Timberborn.StatusSystem
 {
-  // The active statuses of all entities.
   public class StatusService
   {
     private readonly List<StatusToggle> _activeStatuses = new();

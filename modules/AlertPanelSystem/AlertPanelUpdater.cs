@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace Timberborn.AlertPanelSystem
 {
-  // Drives the alert panel once per frame.
   public class AlertPanelUpdater : MonoBehaviour
   {
     private AlertPanel _alertPanel;

@@ -6,8 +6,6 @@ namespace Timberborn.BaseComponentSystem
   {
     public GameObject GameObjectFast => gameObject;
 
-    public Transform TransformFast => transform;
-
     public T GetComponentFast<T>() => GetComponent<T>();
   }
 }

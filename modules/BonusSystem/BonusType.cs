@@ -4,8 +4,5 @@ namespace Timberborn.BonusSystem
   {
     MovementSpeed,
     WorkingSpeed,
-    CarryingCapacity,
-    LifeExpectancy,
-    GrowthSpeed,
   }
 }

@@ -7,7 +7,5 @@ namespace Timberborn.BuildingsBlocking
     public bool Paused { get; private set; }
 
     public void Pause() => Paused = true;
-
-    public void Resume() => Paused = false;
   }
 }

@@ -3,9 +3,6 @@ using Timberborn.EntitySystem;
 
 namespace Timberborn.Characters
 {
-  /// <summary>
-  /// Counts the beavers among the entities alive in the game.
-  /// </summary>
   public class GlobalPopulation
   {
     private readonly EntityService _entityService;

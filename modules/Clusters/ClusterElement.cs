@@ -22,15 +22,13 @@ namespace Timberborn.Clusters
       _clusterRetriever = clusterRetriever;
     }
 
-    // A finished element belongs to the group of connected finished elements; until then, to the
-    // group of every connected element, finished or not.
     public Cluster ActiveCluster => IsFinished ? FinishedCluster : UnfinishedCluster;
 
     public Cluster FinishedCluster => IsFinished ? _clusterRetriever.GetCluster(this, element => element.IsFinished) : null;
 
     public Cluster UnfinishedCluster => _clusterRetriever.GetCluster(this, _ => true);
 
-    internal bool IsFinished => _blockObject.IsFinished;
+    private bool IsFinished => _blockObject.IsFinished;
 
     internal IEnumerable<Vector3Int> ConnectableCoordinates => _connectableCoordinates;
 
@@ -44,7 +42,6 @@ namespace Timberborn.Clusters
       CalculateConnectableSides();
     }
 
-    // Every horizontal side of the element's blocks that no block of its own covers.
     public void CalculateConnectableSides()
     {
       List<Vector3Int> occupied = _blockObject.PositionedBlocks.GetOccupiedCoordinates().ToList();

@@ -14,7 +14,6 @@ namespace Timberborn.Clusters
       _blockService = blockService;
     }
 
-    // One cluster per group of placed elements next to the given one.
     public IEnumerable<Cluster> GetUnfinishedNeighborClusters(ClusterElement clusterElement)
     {
       var clusters = new List<Cluster>();

@@ -6,10 +6,6 @@ using UnityEngine;
 
 namespace Timberborn.ConstructionSites
 {
-  /// <summary>
-  /// What a builder does at a construction site: one tick of work per decision until the building
-  /// is finished.
-  /// </summary>
   public class BuildBehavior : Behavior
   {
     private TickerConfiguration _tickerConfiguration;

@@ -7,10 +7,6 @@ using UnityEngine;
 
 namespace Timberborn.ConstructionSites
 {
-  /// <summary>
-  /// Keeps the building's BuilderJob queued while it is unfinished; builders add work until
-  /// BuildTime is reached, which finishes the building.
-  /// </summary>
   public class ConstructionSite : MonoBehaviour, IJobStarter, IInitializableEntity, IFinishedStateListener,
                                   IDeletableEntity
   {

@@ -8,7 +8,5 @@ namespace Timberborn.Coordinates
   public static class CoordinateSystem
   {
     public static Vector3 GridToWorld(Vector3 coordinates) => new(coordinates.x, coordinates.z, coordinates.y);
-
-    public static Vector3 WorldToGrid(Vector3 position) => new(position.x, position.z, position.y);
   }
 }

@@ -4,9 +4,6 @@ using UnityEngine.UIElements;
 
 namespace Timberborn.CoreUIT
 {
-  /// <summary>
-  /// Gives the scene's UI document to the scene's container initializer.
-  /// </summary>
   public class SceneUIInitializer : ILoadableSingleton
   {
     private readonly IContainerInitializer _containerInitializer;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UIElements;
 
@@ -10,10 +9,7 @@ namespace Timberborn.CoreUIT
 
     public VisualElement LoadVisualElement(string elementName) => LoadVisualTreeAsset(elementName).Instantiate();
 
-    public VisualTreeAsset LoadVisualTreeAsset(string elementName)
-    {
-      VisualTreeAsset visualTreeAsset = Resources.Load<VisualTreeAsset>(ViewsDirectory + elementName);
-      return visualTreeAsset ? visualTreeAsset : throw new ArgumentException($"No view {elementName}");
-    }
+    public VisualTreeAsset LoadVisualTreeAsset(string elementName) =>
+      Resources.Load<VisualTreeAsset>(ViewsDirectory + elementName);
   }
 }

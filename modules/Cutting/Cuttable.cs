@@ -8,9 +8,6 @@ using UnityEngine;
 
 namespace Timberborn.Cutting
 {
-  /// <summary>
-  /// Yields once grown (at once without a Growable); cutting takes its whole yield.
-  /// </summary>
   public class Cuttable : MonoBehaviour, IInitializableEntity
   {
     private EventBus _eventBus;

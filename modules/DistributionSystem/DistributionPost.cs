@@ -14,7 +14,6 @@ namespace Timberborn.DistributionSystem
   {
     private static readonly string InventoryComponentName = "DistributionPost";
 
-    // Fields, so that prefabs can set them.
     public int MaxRoutes;
     public int Capacity;
     private readonly List<DistributionRoute> _distributionRoutes = new();
@@ -60,10 +59,6 @@ namespace Timberborn.DistributionSystem
 
     public void AddRoute(DropOffPoint dropOffPoint, GoodSpecification good)
     {
-      if (_distributionRoutes.Count >= MaxRoutes)
-      {
-        throw new InvalidOperationException($"{name} already has its {MaxRoutes} routes");
-      }
       DistributionRoute route = new(this, dropOffPoint, good);
       _distributionRoutes.Add(route);
       dropOffPoint.AddRoute(route);

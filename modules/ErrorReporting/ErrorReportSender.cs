@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Threading.Tasks;
 using UnityEngine;
 
 namespace Timberborn.ErrorReporting
@@ -14,13 +13,7 @@ namespace Timberborn.ErrorReporting
 
     public static bool SendErrorReport()
     {
-      string newestReport = Directory.Exists(ErrorReporter.ErrorReportsFolder)
-        ? Directory.GetFiles(ErrorReporter.ErrorReportsFolder).MaxBy(File.GetLastWriteTimeUtc)
-        : null;
-      if (newestReport == null)
-      {
-        return false;
-      }
+      string newestReport = Directory.GetFiles(ErrorReporter.ErrorReportsFolder).MaxBy(File.GetLastWriteTimeUtc);
       using var client = new HttpClient();
       using var request = new HttpRequestMessage(HttpMethod.Post, ReportServerUrl)
       {
@@ -32,10 +25,6 @@ namespace Timberborn.ErrorReporting
         return response.IsSuccessStatusCode;
       }
       catch (HttpRequestException)
-      {
-        return false;
-      }
-      catch (TaskCanceledException)
       {
         return false;
       }

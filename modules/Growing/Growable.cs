@@ -7,9 +7,6 @@ using UnityEngine;
 
 namespace Timberborn.Growing
 {
-  /// <summary>
-  /// Grows a share of a day's ticks over GrowthTimeInDays each tick, until grown or dead.
-  /// </summary>
   public class Growable : TickableComponent
   {
     public float GrowthTimeInDays;

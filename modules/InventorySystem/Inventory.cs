@@ -100,39 +100,23 @@ namespace Timberborn.InventorySystem
     {
       GoodSpecification good = goodAmount.GoodSpecification;
       int space = Math.Min(AllowedAmount(good) - AmountInStock(good), Capacity - TotalAmountInStock);
-      Add(_stock, good, Checked(goodAmount, space));
+      if (goodAmount.Amount > space)
+      {
+        throw new InvalidOperationException($"{name}: {goodAmount.Amount} {good.Id} is more than the {space} possible");
+      }
+      Add(_stock, good, goodAmount.Amount);
     }
 
-    public void Take(GoodAmount goodAmount)
-    {
-      GoodSpecification good = goodAmount.GoodSpecification;
-      Add(_stock, good, -Checked(goodAmount, AmountInStock(good)));
-    }
+    public void Take(GoodAmount goodAmount) => Add(_stock, goodAmount.GoodSpecification, -goodAmount.Amount);
 
-    internal void ReserveStock(GoodAmount goodAmount)
-    {
-      GoodSpecification good = goodAmount.GoodSpecification;
-      Add(_reservedStock, good, Checked(goodAmount, UnreservedAmountInStock(good)));
-    }
+    internal void ReserveStock(GoodAmount goodAmount) =>
+      Add(_reservedStock, goodAmount.GoodSpecification, goodAmount.Amount);
 
-    internal void ReserveCapacity(GoodAmount goodAmount)
-    {
-      GoodSpecification good = goodAmount.GoodSpecification;
-      Add(_reservedCapacity, good, Checked(goodAmount, UnreservedCapacity(good)));
-    }
+    internal void ReserveCapacity(GoodAmount goodAmount) =>
+      Add(_reservedCapacity, goodAmount.GoodSpecification, goodAmount.Amount);
 
     private int AllowedAmount(GoodSpecification good) =>
       _allowedGoods.FirstOrDefault(allowedGood => allowedGood.StorableGood.GoodSpecification == good)?.Amount ?? 0;
-
-    private int Checked(GoodAmount goodAmount, int limit)
-    {
-      if (goodAmount.Amount > limit)
-      {
-        throw new InvalidOperationException(
-          $"{name}: {goodAmount.Amount} {goodAmount.GoodSpecification.Id} is more than the {limit} possible");
-      }
-      return goodAmount.Amount;
-    }
 
     private void Add(Dictionary<GoodSpecification, int> amounts, GoodSpecification good, int amount)
     {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,16 +7,9 @@ namespace Timberborn.Localization
   {
     private static readonly string LocalizationsDirectory = "Localizations/";
 
-    /// <summary>
-    /// Reads the file's "key,text" lines; the text is everything after the first comma.
-    /// </summary>
     public IDictionary<string, string> GetLocalization(string localizationKey)
     {
       TextAsset textAsset = Resources.Load<TextAsset>(LocalizationsDirectory + localizationKey);
-      if (!textAsset)
-      {
-        throw new ArgumentException($"No localization file for {localizationKey}");
-      }
       var localization = new Dictionary<string, string>();
       foreach (string line in textAsset.text.Split('\n'))
       {

@@ -19,31 +19,18 @@ namespace Timberborn.Multithreading
 
     public void AddEntry(string task, long tickNumber, long elapsedTicks, Exception exception = null)
     {
-      lock (_entries)
+      _entries.Enqueue((task, tickNumber, elapsedTicks, exception));
+      if (_entries.Count > MaxEntries)
       {
-        _entries.Enqueue((task, tickNumber, elapsedTicks, exception));
-        if (_entries.Count > MaxEntries)
-        {
-          _entries.Dequeue();
-        }
+        _entries.Dequeue();
       }
     }
 
-    public bool HasThrownException(Exception exception)
-    {
-      lock (_entries)
-      {
-        return _entries.Any(entry => ReferenceEquals(entry.Exception, exception));
-      }
-    }
+    public bool HasThrownException(Exception exception) =>
+      _entries.Any(entry => ReferenceEquals(entry.Exception, exception));
 
-    public IEnumerable<string> GetLogs(NumberFormatInfo numberFormat)
-    {
-      lock (_entries)
-      {
-        return _entries.Select(entry => string.Format(numberFormat, "Tick {0:N}: {1} took {2:N} ticks{3}",
-            entry.TickNumber, entry.Task, entry.ElapsedTicks, entry.Exception != null ? " and threw" : "")).ToList();
-      }
-    }
+    public IEnumerable<string> GetLogs(NumberFormatInfo numberFormat) =>
+      _entries.Select(entry => string.Format(numberFormat, "Tick {0:N}: {1} took {2:N} ticks{3}",
+          entry.TickNumber, entry.Task, entry.ElapsedTicks, entry.Exception != null ? " and threw" : ""));
   }
 }

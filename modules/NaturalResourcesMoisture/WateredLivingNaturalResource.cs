@@ -8,9 +8,6 @@ using UnityEngine;
 
 namespace Timberborn.NaturalResourcesMoisture
 {
-  /// <summary>
-  /// Dries while its cell has no moisture and dies once DaysToDieDry days passed dry in a row.
-  /// </summary>
   public class WateredLivingNaturalResource : TickableComponent
   {
     public float DaysToDieDry;

@@ -8,21 +8,11 @@ namespace Timberborn.Particles
   /// </summary>
   public class ParticlesRunnerBuilder
   {
-    private readonly GameObject _owner;
     private readonly List<ParticleSystem> _particleSystems = new();
     private bool _waitForFinishedState;
     private bool _useLinearTime;
 
-    public ParticlesRunnerBuilder()
-    {
-    }
-
-    private ParticlesRunnerBuilder(GameObject owner)
-    {
-      _owner = owner;
-    }
-
-    public ParticlesRunnerBuilder Create(GameObject owner) => new(owner);
+    public ParticlesRunnerBuilder Create(GameObject owner) => new();
 
     public ParticlesRunnerBuilder AddParticleSystems(IEnumerable<ParticleSystem> particleSystems)
     {
@@ -42,6 +32,6 @@ namespace Timberborn.Particles
       return this;
     }
 
-    public ParticlesRunner Build() => new(_owner, _particleSystems.ToArray(), _waitForFinishedState, _useLinearTime);
+    public ParticlesRunner Build() => new(_particleSystems.ToArray(), _waitForFinishedState, _useLinearTime);
   }
 }

@@ -8,11 +8,8 @@ namespace Timberborn.Persistence
   [AttributeUsage(AttributeTargets.Method)]
   public class BackwardCompatibleAttribute : Attribute
   {
-    public DateTime Date { get; }
-
     public BackwardCompatibleAttribute(int year, int month, int day)
     {
-      Date = new DateTime(year, month, day);
     }
   }
 }

@@ -4,10 +4,6 @@ using Timberborn.EntitySystem;
 
 namespace Timberborn.Persistence
 {
-  /// <summary>
-  /// Writes every saveable singleton and every entity's persistent components, under the entity's
-  /// id and prefab name, into one JSON text.
-  /// </summary>
   public class GameSaver
   {
     private readonly IContainer _container;

@@ -1,11 +1,7 @@
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace Timberborn.Persistence
 {
-  /// <summary>
-  /// Reads the named objects that GroupSaver wrote.
-  /// </summary>
   public class GroupLoader : ISingletonLoader, IEntityLoader
   {
     private readonly JObject _json;
@@ -25,9 +21,6 @@ namespace Timberborn.Persistence
 
     public IObjectLoader GetComponent(ComponentKey key) => Get(key.Name);
 
-    private IObjectLoader Get(string name) =>
-      _json[name] is JObject json
-        ? new ObjectLoader(json, _valueSerializer)
-        : throw new KeyNotFoundException($"No saved object {name}");
+    private IObjectLoader Get(string name) => new ObjectLoader((JObject) _json[name], _valueSerializer);
   }
 }

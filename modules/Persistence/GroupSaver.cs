@@ -2,9 +2,6 @@ using Newtonsoft.Json.Linq;
 
 namespace Timberborn.Persistence
 {
-  /// <summary>
-  /// Saves each singleton or component as a named object of one JSON object.
-  /// </summary>
   internal class GroupSaver : ISingletonSaver, IEntitySaver
   {
     private readonly JObject _json;

@@ -30,7 +30,6 @@ namespace Timberborn.Persistence
 
     private bool Has(string name) => _json.TryGetValue(name, out var token) && token.Type != JTokenType.Null;
 
-    private JToken GetToken(string name) =>
-      _json.TryGetValue(name, out var token) ? token : throw new KeyNotFoundException($"No saved value {name}");
+    private JToken GetToken(string name) => _json[name];
   }
 }

@@ -9,19 +9,13 @@ namespace Timberborn.Persistence
   {
     internal static readonly string SingletonsKey = "Singletons";
     internal static readonly string EntitiesKey = "Entities";
-    private JObject _json;
-
-    public string Json { get; }
+    private readonly JObject _json;
 
     public SavedGame(string json)
     {
-      Json = json;
+      _json = string.IsNullOrEmpty(json) ? new JObject() : JObject.Parse(json);
     }
 
-    internal T GetSection<T>(string name) where T : JToken, new()
-    {
-      _json ??= string.IsNullOrEmpty(Json) ? new JObject() : JObject.Parse(Json);
-      return _json[name] as T ?? new T();
-    }
+    internal T GetSection<T>(string name) where T : JToken, new() => _json[name] as T ?? new T();
   }
 }

@@ -6,11 +6,6 @@ using Newtonsoft.Json.Linq;
 
 namespace Timberborn.Persistence
 {
-  /// <summary>
-  /// Turns values into the saved form and back: a type with a bound IObjectSerializer becomes a
-  /// nested object, an enum its name through the bound EnumObjectSerializer, anything else plain
-  /// JSON.
-  /// </summary>
   public class ValueSerializer
   {
     private readonly IContainer _container;
@@ -49,9 +44,7 @@ namespace Timberborn.Persistence
       return typeof(T).IsEnum ? GetEnumSerializer<T>().Deserialize((string) token) : token.ToObject<T>();
     }
 
-    private EnumObjectSerializer<T> GetEnumSerializer<T>() =>
-      GetSerializer<EnumObjectSerializer<T>>()
-      ?? throw new InvalidOperationException($"No {typeof(EnumObjectSerializer<T>).Name} bound for {typeof(T).FullName}");
+    private EnumObjectSerializer<T> GetEnumSerializer<T>() => GetSerializer<EnumObjectSerializer<T>>();
 
     private TSerializer GetSerializer<TSerializer>() where TSerializer : class
     {

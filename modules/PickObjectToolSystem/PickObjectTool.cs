@@ -16,17 +16,11 @@ namespace Timberborn.PickObjectToolSystem
       _toolManager = toolManager;
     }
 
-    public string Title { get; private set; }
-
-    public string Tip { get; private set; }
-
     public string Warning { get; private set; }
 
     public void StartPicking<T>(string title, string tip, Func<GameObject, string> validate, Action<GameObject> callback)
     {
       _toolManager.SwitchTool(this);
-      Title = title;
-      Tip = tip;
       Warning = "";
       _isPickable = gameObject => gameObject.GetComponent<T>() != null;
       _validate = validate;
@@ -35,7 +29,7 @@ namespace Timberborn.PickObjectToolSystem
 
     public void Pick(GameObject gameObject)
     {
-      if (_toolManager.ActiveTool != this || !_isPickable(gameObject))
+      if (!_isPickable(gameObject))
       {
         return;
       }

@@ -16,9 +16,6 @@ namespace Timberborn.Rendering
 
     public void DisableLighting(GameObject gameObject) => _lightingStrengths.Remove(gameObject);
 
-    /// <summary>
-    /// Null while the object's lighting is off.
-    /// </summary>
     public float? GetLightingStrength(GameObject gameObject) =>
       _lightingStrengths.TryGetValue(gameObject, out float strength) ? strength : null;
   }

@@ -6,9 +6,6 @@ using UnityEngine;
 
 namespace Timberborn.Ruins
 {
-  /// <summary>
-  /// Shows one random model variant of the ruin once it is created.
-  /// </summary>
   public class RuinModelUpdater : MonoBehaviour, IInitializableEntity
   {
     private BlockObjectVariantService _blockObjectVariantService;

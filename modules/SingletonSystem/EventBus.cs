@@ -12,7 +12,7 @@ namespace Timberborn.SingletonSystem
     public void Register(object listener)
     {
       var methods = listener.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-          .Where(method => method.GetCustomAttribute<OnEventAttribute>() != null && method.GetParameters().Length == 1);
+          .Where(method => method.GetCustomAttribute<OnEventAttribute>() != null);
       foreach (var method in methods)
       {
         var eventType = method.GetParameters()[0].ParameterType;
@@ -22,14 +22,6 @@ namespace Timberborn.SingletonSystem
           _handlers[eventType] = handlers;
         }
         handlers.Add((listener, method));
-      }
-    }
-
-    public void Unregister(object listener)
-    {
-      foreach (var handlers in _handlers.Values)
-      {
-        handlers.RemoveAll(handler => ReferenceEquals(handler.Listener, listener));
       }
     }
 

@@ -37,9 +37,6 @@ namespace Timberborn.SoilMoistureSystem
 
     public int MoisturizerCount(Vector2Int coordinates) => _moisturizerCounts.GetValueOrDefault(coordinates);
 
-    /// <summary>
-    /// The cells whose centres lie within the range of the given cell's centre.
-    /// </summary>
     private static IEnumerable<Vector2Int> Area(Vector2Int center, int range)
     {
       for (var y = -range; y <= range; y++)

@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace Timberborn.TemplateSystem
 {
-  /// <summary>
-  /// Decorators that an entity gets for each subject component it has.
-  /// </summary>
   public class TemplateModule
   {
     private readonly ImmutableArray<Decorator> _decorators;
@@ -17,10 +14,6 @@ namespace Timberborn.TemplateSystem
       _decorators = decorators;
     }
 
-    /// <summary>
-    /// Adds the decorators whose subject the entity has, in the order they were declared, and
-    /// returns the dedicated initializations still to run.
-    /// </summary>
     internal List<Action> AddDecorators(GameObject entity)
     {
       var initializations = new List<Action>();

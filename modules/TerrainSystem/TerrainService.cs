@@ -56,11 +56,8 @@ namespace Timberborn.TerrainSystem
     {
       var index = CoordinatesToIndex(coordinates);
       var change = height - _heights[index];
-      if (change != 0)
-      {
-        _heights[index] = height;
-        TerrainHeightChanged?.Invoke(this, new TerrainHeightChangedEventArgs(coordinates, change));
-      }
+      _heights[index] = height;
+      TerrainHeightChanged?.Invoke(this, new TerrainHeightChangedEventArgs(coordinates, change));
     }
 
     public void Save(ISingletonSaver singletonSaver)

@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace Timberborn.TimeSystem
 {
-  /// <summary>
-  /// Game days counted over the ticks; night falls at a fixed share of each day.
-  /// </summary>
   public class DayNightCycle : ITickableSingleton, ISaveableSingleton, ILoadableSingleton
   {
     private static readonly float DayLengthInSeconds = 24f;

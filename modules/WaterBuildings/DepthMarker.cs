@@ -15,9 +15,6 @@ namespace Timberborn.WaterBuildings
 
     private BlockObject _blockObject;
 
-    /// <summary>
-    /// The water depth at the marker's cell as of the last tick.
-    /// </summary>
     public float WaterLevel { get; private set; }
 
     public float HighestWaterLevel { get; private set; }

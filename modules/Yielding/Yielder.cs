@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace Timberborn.Yielding
 {
-  /// <summary>
-  /// What is left to take from an object, of the YieldAmount of YieldGoodId it starts with.
-  /// </summary>
   public class Yielder : MonoBehaviour
   {
     public string YieldGoodId;

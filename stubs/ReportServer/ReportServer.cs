@@ -13,7 +13,7 @@ namespace ReportServer
     private readonly HttpListener _listener = new HttpListener();
     private readonly bool _accepts;
 
-    public ReportServer(bool accepts = true)
+    public ReportServer(bool accepts)
     {
       _accepts = accepts;
       Url = $"http://127.0.0.1:{FreePort()}/";

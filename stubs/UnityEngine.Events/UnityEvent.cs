@@ -1,21 +1,18 @@
 // Stand-in for the engine's UnityEvent: a list of listeners called by Invoke.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
   public class UnityEvent
   {
-    private readonly List<UnityAction> _listeners = new List<UnityAction>();
+    private readonly List<Action> _listeners = new List<Action>();
 
-    public void AddListener(UnityAction call) => _listeners.Add(call);
-
-    public void RemoveListener(UnityAction call) => _listeners.Remove(call);
-
-    public void RemoveAllListeners() => _listeners.Clear();
+    public void AddListener(Action call) => _listeners.Add(call);
 
     public void Invoke()
     {
-      foreach (UnityAction listener in _listeners.ToArray())
+      foreach (Action listener in _listeners.ToArray())
       {
         listener();
       }

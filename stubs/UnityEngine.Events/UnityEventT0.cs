@@ -1,21 +1,18 @@
 // Stand-in for the engine's one-argument UnityEvent.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
   public class UnityEvent<T0>
   {
-    private readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
+    private readonly List<Action<T0>> _listeners = new List<Action<T0>>();
 
-    public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
-
-    public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
-
-    public void RemoveAllListeners() => _listeners.Clear();
+    public void AddListener(Action<T0> call) => _listeners.Add(call);
 
     public void Invoke(T0 arg0)
     {
-      foreach (UnityAction<T0> listener in _listeners.ToArray())
+      foreach (Action<T0> listener in _listeners.ToArray())
       {
         listener(arg0);
       }

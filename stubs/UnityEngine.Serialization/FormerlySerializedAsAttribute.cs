@@ -3,11 +3,11 @@ using System;
 
 namespace UnityEngine.Serialization
 {
-  [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+  [AttributeUsage(AttributeTargets.Field)]
   public class FormerlySerializedAsAttribute : Attribute
   {
-    public FormerlySerializedAsAttribute(string oldName) => this.oldName = oldName;
-
-    public string oldName { get; }
+    public FormerlySerializedAsAttribute(string oldName)
+    {
+    }
   }
 }

@@ -3,12 +3,6 @@ namespace UnityEngine.UI
 {
   public class Selectable : MonoBehaviour
   {
-    private bool _interactable = true;
-
-    public bool interactable
-    {
-      get => _interactable;
-      set => _interactable = value;
-    }
+    public bool interactable { get; set; } = true;
   }
 }

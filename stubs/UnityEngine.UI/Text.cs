@@ -3,12 +3,6 @@ namespace UnityEngine.UI
 {
   public class Text : MonoBehaviour
   {
-    private string _text = "";
-
-    public virtual string text
-    {
-      get => _text;
-      set => _text = value;
-    }
+    public string text { get; set; } = "";
   }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.UIElements
 {
-  public abstract class BaseField<TValueType> : VisualElement, INotifyValueChanged<TValueType>
+  public abstract class BaseField<TValueType> : VisualElement
   {
     private TValueType _value;
 
@@ -18,7 +18,7 @@ namespace UnityEngine.UIElements
         }
         TValueType previous = _value;
         _value = value;
-        SendEvent(ChangeEvent<TValueType>.GetPooled(previous, value));
+        SendEvent(new ChangeEvent<TValueType>(previous, value));
       }
     }
 

@@ -9,12 +9,10 @@ namespace UnityEngine.UIElements
 
     public void Click()
     {
-      if (!enabledInHierarchy)
+      if (enabledInHierarchy)
       {
-        return;
+        clicked?.Invoke();
       }
-      clicked?.Invoke();
-      SendEvent(new ClickEvent());
     }
   }
 }

@@ -22,7 +22,13 @@ namespace UnityEngine.UIElements
       set
       {
         _itemsSource = value;
-        Rebuild();
+        Clear();
+        for (int i = 0; i < value.Count; i++)
+        {
+          VisualElement item = makeItem();
+          bindItem(item, i);
+          Add(item);
+        }
       }
     }
 
@@ -31,35 +37,12 @@ namespace UnityEngine.UIElements
       get => _selectedIndex;
       set
       {
-        if (_selectedIndex == value)
+        if (_selectedIndex != value)
         {
-          return;
+          _selectedIndex = value;
+          onSelectionChange?.Invoke(value >= 0 ? new[] { _itemsSource[value] } : Array.Empty<object>());
         }
-        _selectedIndex = value;
-        onSelectionChange?.Invoke(selectedItems);
       }
     }
-
-    public IEnumerable<object> selectedItems =>
-      _itemsSource != null && _selectedIndex >= 0 && _selectedIndex < _itemsSource.Count
-        ? new[] { _itemsSource[_selectedIndex] }
-        : Array.Empty<object>();
-
-    public void Rebuild()
-    {
-      Clear();
-      if (_itemsSource == null || makeItem == null)
-      {
-        return;
-      }
-      for (int i = 0; i < _itemsSource.Count; i++)
-      {
-        VisualElement item = makeItem();
-        bindItem?.Invoke(item, i);
-        Add(item);
-      }
-    }
-
-    public void RefreshItems() => Rebuild();
   }
 }

@@ -3,9 +3,7 @@ namespace UnityEngine.UIElements
 {
   public enum ScrollerVisibility
   {
-    Auto,
-    AlwaysVisible,
-    Hidden
+    AlwaysVisible
   }
 
   public class ScrollView : VisualElement

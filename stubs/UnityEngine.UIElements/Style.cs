@@ -1,6 +1,4 @@
 // Stand-in for the engine's inline style: only display.
-using System;
-
 namespace UnityEngine.UIElements
 {
   public enum DisplayStyle
@@ -9,34 +7,25 @@ namespace UnityEngine.UIElements
     None
   }
 
-  public interface IStyle
-  {
-    StyleEnum<DisplayStyle> display { get; set; }
-  }
-
-  internal class InlineStyle : IStyle
+  public class InlineStyle
   {
     public StyleEnum<DisplayStyle> display { get; set; }
   }
 
-  public struct StyleEnum<T> : IEquatable<StyleEnum<T>> where T : struct, IConvertible
+  public struct StyleEnum<T> where T : struct
   {
     public StyleEnum(T value) => this.value = value;
 
-    public T value { get; set; }
+    public T value { get; }
 
     public static implicit operator StyleEnum<T>(T value) => new StyleEnum<T>(value);
 
-    public static bool operator ==(StyleEnum<T> lhs, StyleEnum<T> rhs) => lhs.Equals(rhs);
+    public static bool operator ==(StyleEnum<T> lhs, StyleEnum<T> rhs) => lhs.value.Equals(rhs.value);
 
-    public static bool operator !=(StyleEnum<T> lhs, StyleEnum<T> rhs) => !lhs.Equals(rhs);
+    public static bool operator !=(StyleEnum<T> lhs, StyleEnum<T> rhs) => !(lhs == rhs);
 
-    public bool Equals(StyleEnum<T> other) => value.Equals(other.value);
-
-    public override bool Equals(object obj) => obj is StyleEnum<T> other && Equals(other);
+    public override bool Equals(object obj) => obj is StyleEnum<T> other && this == other;
 
     public override int GetHashCode() => value.GetHashCode();
-
-    public override string ToString() => value.ToString();
   }
 }

@@ -3,6 +3,6 @@ namespace UnityEngine.UIElements
 {
   public class TextElement : VisualElement
   {
-    public virtual string text { get; set; } = "";
+    public string text { get; set; } = "";
   }
 }

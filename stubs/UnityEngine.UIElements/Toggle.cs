@@ -3,6 +3,5 @@ namespace UnityEngine.UIElements
 {
   public class Toggle : BaseField<bool>
   {
-    public string text { get; set; }
   }
 }

@@ -5,7 +5,7 @@ namespace UnityEngine.UIElements
   {
     private VisualTreeAsset _visualTreeAsset;
 
-    public VisualElement rootVisualElement { get; } = new TemplateContainer();
+    public VisualElement rootVisualElement { get; } = new VisualElement();
 
     public VisualTreeAsset visualTreeAsset
     {
@@ -14,7 +14,7 @@ namespace UnityEngine.UIElements
       {
         _visualTreeAsset = value;
         rootVisualElement.Clear();
-        value?.CloneTree(rootVisualElement);
+        value.CloneTree(rootVisualElement);
       }
     }
   }

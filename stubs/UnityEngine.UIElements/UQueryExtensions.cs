@@ -3,15 +3,15 @@ namespace UnityEngine.UIElements
 {
   public static class UQueryExtensions
   {
-    public static T Q<T>(this VisualElement e, string name = null, string className = null) where T : VisualElement
+    public static T Q<T>(this VisualElement e, string name = null) where T : VisualElement
     {
-      if (e is T match && (name == null || e.name == name) && (className == null || e.ClassListContains(className)))
+      if (e is T match && (name == null || e.name == name))
       {
         return match;
       }
       foreach (VisualElement child in e.Children())
       {
-        T found = child.Q<T>(name, className);
+        T found = child.Q<T>(name);
         if (found != null)
         {
           return found;
@@ -20,7 +20,6 @@ namespace UnityEngine.UIElements
       return null;
     }
 
-    public static VisualElement Q(this VisualElement e, string name = null, string className = null) =>
-      e.Q<VisualElement>(name, className);
+    public static VisualElement Q(this VisualElement e, string name) => e.Q<VisualElement>(name);
   }
 }

@@ -7,18 +7,16 @@ namespace UnityEngine.UIElements
   public class VisualElement
   {
     private readonly List<VisualElement> _children = new List<VisualElement>();
-    private readonly List<string> _classes = new List<string>();
+    private readonly HashSet<string> _classes = new HashSet<string>();
     private readonly Dictionary<Type, List<Delegate>> _callbacks = new Dictionary<Type, List<Delegate>>();
 
     public string name { get; set; }
-
-    public object userData { get; set; }
 
     public string tooltip { get; set; }
 
     public VisualElement parent { get; private set; }
 
-    public IStyle style { get; } = new InlineStyle();
+    public InlineStyle style { get; } = new InlineStyle();
 
     public bool enabledSelf { get; private set; } = true;
 
@@ -26,30 +24,20 @@ namespace UnityEngine.UIElements
 
     public int childCount => _children.Count;
 
-    public VisualElement this[int index] => _children[index];
-
-    public VisualElement ElementAt(int index) => _children[index];
-
     public IEnumerable<VisualElement> Children() => _children.ToArray();
 
     public void Add(VisualElement child)
     {
-      child.RemoveFromHierarchy();
+      child.parent?.Remove(child);
       child.parent = this;
       _children.Add(child);
     }
 
     public void Remove(VisualElement element)
     {
-      if (element.parent != this)
-      {
-        throw new ArgumentException("This VisualElement is not my child");
-      }
       _children.Remove(element);
       element.parent = null;
     }
-
-    public void RemoveFromHierarchy() => parent?.Remove(this);
 
     public void Clear()
     {
@@ -62,31 +50,19 @@ namespace UnityEngine.UIElements
 
     public void SetEnabled(bool newValue) => enabledSelf = newValue;
 
-    public bool ClassListContains(string cls) => _classes.Contains(cls);
-
-    public void AddToClassList(string className)
-    {
-      if (!_classes.Contains(className))
-      {
-        _classes.Add(className);
-      }
-    }
-
-    public void RemoveFromClassList(string className) => _classes.Remove(className);
-
     public void EnableInClassList(string className, bool enable)
     {
       if (enable)
       {
-        AddToClassList(className);
+        _classes.Add(className);
       }
       else
       {
-        RemoveFromClassList(className);
+        _classes.Remove(className);
       }
     }
 
-    public void RegisterCallback<TEventType>(EventCallback<TEventType> callback)
+    public void RegisterCallback<TEventType>(Action<TEventType> callback)
     {
       if (!_callbacks.TryGetValue(typeof(TEventType), out List<Delegate> callbacks))
       {
@@ -98,14 +74,6 @@ namespace UnityEngine.UIElements
       }
     }
 
-    public void UnregisterCallback<TEventType>(EventCallback<TEventType> callback)
-    {
-      if (_callbacks.TryGetValue(typeof(TEventType), out List<Delegate> callbacks))
-      {
-        callbacks.Remove(callback);
-      }
-    }
-
     // Calls the callbacks for the event on this element, then bubbles up through the parents.
     internal void SendEvent<TEventType>(TEventType evt)
     {
@@ -113,7 +81,7 @@ namespace UnityEngine.UIElements
       {
         if (element._callbacks.TryGetValue(typeof(TEventType), out List<Delegate> callbacks))
         {
-          foreach (EventCallback<TEventType> callback in callbacks.ToArray())
+          foreach (Action<TEventType> callback in callbacks.ToArray())
           {
             callback(evt);
           }

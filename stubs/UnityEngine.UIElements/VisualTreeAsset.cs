@@ -10,16 +10,22 @@ namespace UnityEngine.UIElements
 
     internal VisualTreeAsset(string uxml) => _root = XElement.Parse(uxml);
 
-    public TemplateContainer Instantiate()
+    public VisualElement Instantiate()
     {
-      var container = new TemplateContainer();
+      var container = new VisualElement();
       CloneTree(container);
       return container;
     }
 
-    public TemplateContainer CloneTree() => Instantiate();
+    public void CloneTree(VisualElement target) => AddChildren(_root, target);
 
-    public void CloneTree(VisualElement target) => CloneChildren(_root, target);
+    private static void AddChildren(XElement node, VisualElement target)
+    {
+      foreach (XElement child in node.Elements())
+      {
+        target.Add(Build(child));
+      }
+    }
 
     private static VisualElement Build(XElement node)
     {
@@ -37,34 +43,16 @@ namespace UnityEngine.UIElements
       element.name = (string)node.Attribute("name");
       foreach (string cls in ((string)node.Attribute("class") ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries))
       {
-        element.AddToClassList(cls);
+        element.EnableInClassList(cls, true);
       }
       element.SetEnabled((string)node.Attribute("enabled") != "false");
       string text = (string)node.Attribute("text");
-      if (text != null)
+      if (text != null && element is TextElement textElement)
       {
-        if (element is TextElement textElement)
-        {
-          textElement.text = text;
-        }
-        else if (element is Toggle toggle)
-        {
-          toggle.text = text;
-        }
+        textElement.text = text;
       }
-      CloneChildren(node, element);
+      AddChildren(node, element);
       return element;
-    }
-
-    private static void CloneChildren(XElement node, VisualElement target)
-    {
-      foreach (XElement child in node.Elements())
-      {
-        if (child.Name.LocalName != "Style")
-        {
-          target.Add(Build(child));
-        }
-      }
     }
   }
 }

@@ -10,16 +10,12 @@ namespace UnityEngine
   {
     private static readonly List<string> Urls = new List<string>();
 
-    public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-    public static event LogCallback logMessageReceived;
+    public static event Action<string, string, LogType> logMessageReceived;
 
     public static bool isEditor => false;
 
     public static string persistentDataPath =>
       Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
-
-    public static string dataPath => AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 
     public static IReadOnlyList<string> OpenedUrls => Urls;
 
@@ -33,11 +29,11 @@ namespace UnityEngine
         if (culture.TwoLetterISOLanguageName == "zh")
         {
           return culture.Name.Contains("Hant") || culture.Name is "zh-TW" or "zh-HK" or "zh-MO"
-            ? SystemLanguage.ChineseTraditional
+            ? SystemLanguage.Unknown
             : SystemLanguage.ChineseSimplified;
         }
         CultureInfo neutral = culture.IsNeutralCulture ? culture : culture.Parent;
-        return Enum.TryParse(neutral.EnglishName, out SystemLanguage language) ? language : SystemLanguage.English;
+        return Enum.TryParse(neutral.EnglishName, out SystemLanguage language) ? language : SystemLanguage.Unknown;
       }
     }
 

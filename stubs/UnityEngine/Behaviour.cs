@@ -3,12 +3,6 @@ namespace UnityEngine
 {
   public class Behaviour : Component
   {
-    private bool _enabled = true;
-
-    public bool enabled
-    {
-      get => _enabled;
-      set => _enabled = value;
-    }
+    public bool enabled { get; set; } = true;
   }
 }

@@ -10,11 +10,12 @@ namespace UnityEngine
   public static class EngineLoop
   {
     private static readonly List<GameObject> GameObjects = new List<GameObject>();
-    private static readonly List<Coroutine> Coroutines = new List<Coroutine>();
+    private static readonly List<(MonoBehaviour Owner, IEnumerator Routine)> Coroutines =
+      new List<(MonoBehaviour, IEnumerator)>();
     private static readonly Dictionary<(Type, string), MethodInfo> Messages =
       new Dictionary<(Type, string), MethodInfo>();
 
-    public static void RunFrame(float deltaTime = 0.02f)
+    public static void RunFrame(float deltaTime)
     {
       Time.Advance(deltaTime);
       Component[] components = GameObjects.ToArray()
@@ -43,18 +44,13 @@ namespace UnityEngine
           Send(component, "LateUpdate");
         }
       }
-      foreach (Coroutine coroutine in Coroutines.ToArray())
+      foreach (var coroutine in Coroutines.ToArray())
       {
-        if (!coroutine.Owner || !coroutine.Owner.gameObject.activeInHierarchy)
+        if (!coroutine.Owner || !coroutine.Owner.gameObject.activeInHierarchy || !Step(coroutine.Routine))
         {
-          coroutine.Stop();
-        }
-        else
-        {
-          Step(coroutine);
+          Coroutines.Remove(coroutine);
         }
       }
-      Coroutines.RemoveAll(coroutine => coroutine.Done);
     }
 
     public static void Reset()
@@ -69,7 +65,6 @@ namespace UnityEngine
       GameObjects.Clear();
       Coroutines.Clear();
       Time.Reset();
-      PlayerPrefs.DeleteAll();
       Application.Reset();
     }
 
@@ -99,53 +94,30 @@ namespace UnityEngine
       }
     }
 
-    internal static void Start(Coroutine coroutine)
+    // Runs to the first yield; a routine not finished then steps once each frame.
+    internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
     {
-      Step(coroutine);
-      if (!coroutine.Done)
+      if (Step(routine))
       {
-        Coroutines.Add(coroutine);
+        Coroutines.Add((owner, routine));
       }
     }
 
-    internal static void Destroy(Object obj)
+    internal static void Destroy(GameObject gameObject)
     {
-      if (!obj || obj._destroying)
+      if (gameObject && !gameObject._destroying)
       {
-        return;
-      }
-      switch (obj)
-      {
-        case GameObject gameObject:
-          DestroyTree(gameObject);
-          gameObject.transform.Attach(null);
-          break;
-        case Transform:
-          Debug.LogError("Destroying the transform component is not allowed.");
-          break;
-        case Component component:
-          DestroyComponent(component);
-          component._gameObject.Components.Remove(component);
-          break;
-        default:
-          obj._destroyed = true;
-          break;
+        DestroyTree(gameObject);
+        gameObject.transform.Attach(null);
       }
     }
 
-    internal static void Send(object target, string message)
+    private static void Send(Component target, string message)
     {
       MethodInfo method = FindMessage(target.GetType(), message);
-      if (method == null)
-      {
-        return;
-      }
       try
       {
-        if (method.Invoke(target, null) is IEnumerator routine && target is MonoBehaviour behaviour)
-        {
-          behaviour.StartCoroutine(routine);
-        }
+        method?.Invoke(target, null);
       }
       catch (TargetInvocationException e)
       {
@@ -158,7 +130,11 @@ namespace UnityEngine
       gameObject._destroying = true;
       foreach (Component component in gameObject.Components.ToArray())
       {
-        DestroyComponent(component);
+        if (component._awoken)
+        {
+          Send(component, "OnDestroy");
+        }
+        component._destroyed = true;
       }
       foreach (Transform child in gameObject.transform.Children.ToArray())
       {
@@ -168,29 +144,19 @@ namespace UnityEngine
       GameObjects.Remove(gameObject);
     }
 
-    private static void DestroyComponent(Component component)
-    {
-      component._destroying = true;
-      if (component._awoken)
-      {
-        Send(component, "OnDestroy");
-      }
-      component._destroyed = true;
-    }
-
     private static bool IsRunning(Component component) =>
       component && component.gameObject.activeInHierarchy && (component is not Behaviour behaviour || behaviour.enabled);
 
-    private static void Step(Coroutine coroutine)
+    private static bool Step(IEnumerator routine)
     {
       try
       {
-        coroutine.Step();
+        return routine.MoveNext();
       }
       catch (Exception e)
       {
-        coroutine.Stop();
         Debug.LogException(e);
+        return false;
       }
     }
 

@@ -9,6 +9,7 @@ namespace UnityEngine
   {
     internal readonly List<Component> Components = new List<Component>();
     internal bool _activeSelf = true;
+    internal bool _destroying;
 
     public GameObject() : this("New Game Object")
     {
@@ -65,17 +66,14 @@ namespace UnityEngine
       return found.ToArray();
     }
 
-    public T GetComponentInParent<T>(bool includeInactive = false)
+    public T GetComponentInParent<T>()
     {
       for (Transform t = transform; t is not null; t = t.parent)
       {
-        if (includeInactive || t.gameObject.activeInHierarchy)
+        T component = t.gameObject.activeInHierarchy ? t.gameObject.GetComponent<T>() : default;
+        if (component != null)
         {
-          T component = t.gameObject.GetComponent<T>();
-          if (component != null)
-          {
-            return component;
-          }
+          return component;
         }
       }
       return default;

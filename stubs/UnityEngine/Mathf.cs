@@ -5,16 +5,6 @@ namespace UnityEngine
 {
   public static class Mathf
   {
-    public const float Epsilon = float.Epsilon;
-    public const float Infinity = float.PositiveInfinity;
-
-    public static float Abs(float f) => Math.Abs(f);
-
-    public static int Abs(int value) => Math.Abs(value);
-
-    public static bool Approximately(float a, float b) =>
-      Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-
     public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 
     public static int FloorToInt(float f) => (int)Math.Floor(f);
@@ -23,20 +13,12 @@ namespace UnityEngine
 
     public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
-    public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
-
     public static float Clamp01(float value) => Clamp(value, 0f, 1f);
 
     public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
     public static float Min(float a, float b) => a < b ? a : b;
 
-    public static int Min(int a, int b) => a < b ? a : b;
-
     public static float Max(float a, float b) => a > b ? a : b;
-
-    public static int Max(int a, int b) => a > b ? a : b;
-
-    public static float Sqrt(float f) => (float)Math.Sqrt(f);
   }
 }

@@ -5,11 +5,6 @@ namespace UnityEngine
 {
   public class MonoBehaviour : Behaviour
   {
-    public Coroutine StartCoroutine(IEnumerator routine)
-    {
-      var coroutine = new Coroutine(this, routine);
-      EngineLoop.Start(coroutine);
-      return coroutine;
-    }
+    public void StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine);
   }
 }

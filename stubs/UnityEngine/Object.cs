@@ -3,15 +3,9 @@ namespace UnityEngine
 {
   public class Object
   {
-    internal bool _destroying;
     internal bool _destroyed;
-    private string _name = "";
 
-    public virtual string name
-    {
-      get => _name;
-      set => _name = value;
-    }
+    public virtual string name { get; set; } = "";
 
     public static implicit operator bool(Object exists) => !IsNull(exists);
 
@@ -28,21 +22,14 @@ namespace UnityEngine
 
     public override int GetHashCode() => base.GetHashCode();
 
-    public override string ToString() => $"{name} ({GetType().FullName})";
-
-    public static void Destroy(Object obj) => EngineLoop.Destroy(obj);
-
-    public static T Instantiate<T>(T original) where T : Object =>
-      (T)ObjectCloner.Clone(original, null, false, null, null);
+    public static void Destroy(Object obj) => EngineLoop.Destroy((GameObject)obj);
 
     public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-      (T)ObjectCloner.Clone(original, parent, true, null, null);
+      (T)(Object)ObjectCloner.Clone(original as GameObject, parent, null, Quaternion.identity);
 
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent)
       where T : Object =>
-      (T)ObjectCloner.Clone(original, parent, true, position, rotation);
-
-    internal Object ShallowCopy() => (Object)MemberwiseClone();
+      (T)(Object)ObjectCloner.Clone(original as GameObject, parent, position, rotation);
 
     private static bool IsNull(Object o) => ReferenceEquals(o, null) || o._destroyed;
   }

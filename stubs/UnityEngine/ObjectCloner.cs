@@ -8,44 +8,23 @@ namespace UnityEngine
 {
   internal static class ObjectCloner
   {
-    public static Object Clone(Object original, Transform parent, bool hasParent, Vector3? position,
-                               Quaternion? rotation)
+    public static GameObject Clone(GameObject original, Transform parent, Vector3? position, Quaternion rotation)
     {
-      if (!original)
-      {
-        throw new ArgumentException("The Object you want to instantiate is null.");
-      }
-      GameObject root = original as GameObject ?? (original as Component)?.gameObject;
-      if (root == null)
-      {
-        Object copy = original.ShallowCopy();
-        copy.name = original.name + "(Clone)";
-        return copy;
-      }
       var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
       var pairs = new List<(Component, Component)>();
-      GameObject copyRoot = CopyTree(root, map, pairs);
+      GameObject copy = CopyTree(original, map, pairs);
       foreach ((Component from, Component to) in pairs)
       {
         CopyFields(from, to, map);
       }
-      copyRoot.name = root.name + "(Clone)";
-      Transform transform = copyRoot.transform;
-      if (hasParent)
-      {
-        transform.Attach(parent);
-      }
-      else
-      {
-        transform.localPosition = root.transform.position;
-        transform.localRotation = root.transform.rotation;
-      }
+      copy.name = original.name + "(Clone)";
+      copy.transform.Attach(parent);
       if (position.HasValue)
       {
-        transform.SetPositionAndRotation(position.Value, rotation.GetValueOrDefault(Quaternion.identity));
+        copy.transform.SetPositionAndRotation(position.Value, rotation);
       }
-      EngineLoop.Awaken(copyRoot);
-      return (Object)map[original];
+      EngineLoop.Awaken(copy);
+      return copy;
     }
 
     private static GameObject CopyTree(GameObject source, Dictionary<object, object> map,
@@ -56,7 +35,7 @@ namespace UnityEngine
       map[source] = copy;
       map[source.transform] = copy.transform;
       copy.transform.localPosition = source.transform.localPosition;
-      copy.transform.localRotation = source.transform.localRotation;
+      copy.transform.rotation = source.transform.rotation;
       copy.transform.localScale = source.transform.localScale;
       foreach (Component component in source.Components)
       {

@@ -1,14 +1,7 @@
-// Stand-in for the engine's ParticleSystem: only whether it plays.
+// Stand-in for the engine's ParticleSystem component.
 namespace UnityEngine
 {
   public sealed class ParticleSystem : Component
   {
-    private bool _isPlaying;
-
-    public bool isPlaying => _isPlaying;
-
-    public void Play() => _isPlaying = true;
-
-    public void Stop() => _isPlaying = false;
   }
 }

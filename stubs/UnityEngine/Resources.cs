@@ -8,34 +8,23 @@ namespace UnityEngine
 {
   public static class Resources
   {
+    // A .uxml file loads as a VisualTreeAsset, any other as a TextAsset.
     public static T Load<T>(string path) where T : Object
     {
       string fullPath = Path.Combine(AppContext.BaseDirectory, "Resources", path);
       string directory = Path.GetDirectoryName(fullPath);
-      string stem = Path.GetFileName(fullPath);
-      if (!Directory.Exists(directory))
+      bool uxml = typeof(T) == typeof(VisualTreeAsset);
+      string file = Directory.Exists(directory)
+        ? Directory.GetFiles(directory, Path.GetFileName(fullPath) + ".*")
+          .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(fullPath)
+                               && (Path.GetExtension(f) == ".uxml") == uxml)
+        : null;
+      if (file == null)
       {
         return null;
       }
-      foreach (string file in Directory.GetFiles(directory, stem + ".*").OrderBy(f => f, StringComparer.Ordinal))
-      {
-        if (Path.GetFileNameWithoutExtension(file) != stem)
-        {
-          continue;
-        }
-        bool isUxml = Path.GetExtension(file) == ".uxml";
-        Object asset = isUxml && typeof(T).IsAssignableFrom(typeof(VisualTreeAsset))
-          ? new VisualTreeAsset(File.ReadAllText(file))
-          : !isUxml && typeof(T).IsAssignableFrom(typeof(TextAsset))
-            ? new TextAsset(File.ReadAllText(file))
-            : null;
-        if (asset != null)
-        {
-          asset.name = stem;
-          return (T)asset;
-        }
-      }
-      return null;
+      string text = File.ReadAllText(file);
+      return (T)(uxml ? new VisualTreeAsset(text) : (Object)new TextAsset(text));
     }
   }
 }

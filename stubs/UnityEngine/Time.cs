@@ -1,30 +1,20 @@
-// Stand-in for the engine's Time: the step and totals of the frames run so far.
+// Stand-in for the engine's Time: the step and total of the frames run so far.
 namespace UnityEngine
 {
   public static class Time
   {
     public static float deltaTime { get; private set; }
 
-    public static float unscaledDeltaTime { get; private set; }
+    public static float unscaledDeltaTime => deltaTime;
 
     public static float time { get; private set; }
 
-    public static float unscaledTime { get; private set; }
-
-    public static int frameCount { get; private set; }
-
     internal static void Advance(float step)
     {
-      deltaTime = unscaledDeltaTime = step;
+      deltaTime = step;
       time += step;
-      unscaledTime += step;
-      frameCount++;
     }
 
-    internal static void Reset()
-    {
-      deltaTime = unscaledDeltaTime = time = unscaledTime = 0;
-      frameCount = 0;
-    }
+    internal static void Reset() => deltaTime = time = 0;
   }
 }

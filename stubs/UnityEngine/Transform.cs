@@ -7,34 +7,20 @@ namespace UnityEngine
   public class Transform : Component, IEnumerable
   {
     internal readonly List<Transform> Children = new List<Transform>();
-    private Transform _parent;
-
-    internal Transform()
-    {
-    }
 
     public Vector3 localPosition { get; set; }
 
-    public Quaternion localRotation { get; set; } = Quaternion.identity;
+    // Callers only set and read world rotations, so a child's rotation does not follow its parent's.
+    public Quaternion rotation { get; set; } = Quaternion.identity;
 
     public Vector3 localScale { get; set; } = Vector3.one;
 
-    public Transform parent
-    {
-      get => _parent;
-      set => SetParent(value);
-    }
+    public Transform parent { get; private set; }
 
     public Vector3 position
     {
-      get => _parent is null ? localPosition : _parent.position + localPosition;
-      set => localPosition = _parent is null ? value : value - _parent.position;
-    }
-
-    public Quaternion rotation
-    {
-      get => _parent is null ? localRotation : _parent.rotation * localRotation;
-      set => localRotation = _parent is null ? value : Quaternion.Inverse(_parent.rotation) * value;
+      get => parent is null ? localPosition : parent.position + localPosition;
+      set => localPosition = parent is null ? value : value - parent.position;
     }
 
     public int childCount => Children.Count;
@@ -50,11 +36,10 @@ namespace UnityEngine
     public void SetParent(Transform parent, bool worldPositionStays)
     {
       Vector3 worldPosition = position;
-      Quaternion worldRotation = rotation;
       Attach(parent);
       if (worldPositionStays)
       {
-        SetPositionAndRotation(worldPosition, worldRotation);
+        position = worldPosition;
       }
       EngineLoop.Awaken(gameObject);
     }
@@ -67,8 +52,8 @@ namespace UnityEngine
 
     internal void Attach(Transform parent)
     {
-      _parent?.Children.Remove(this);
-      _parent = parent;
+      this.parent?.Children.Remove(this);
+      this.parent = parent;
       parent?.Children.Add(this);
     }
   }

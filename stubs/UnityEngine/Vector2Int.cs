@@ -11,38 +11,22 @@ namespace UnityEngine
       this.y = y;
     }
 
-    public int x { get; set; }
+    public int x { get; }
 
-    public int y { get; set; }
+    public int y { get; }
 
     public static Vector2Int zero => new Vector2Int(0, 0);
 
-    public static Vector2Int one => new Vector2Int(1, 1);
-
-    public static Vector2Int up => new Vector2Int(0, 1);
-
-    public float magnitude => (float)Math.Sqrt(x * x + y * y);
-
-    public static float Distance(Vector2Int a, Vector2Int b) => (a - b).magnitude;
-
     public static Vector2Int operator +(Vector2Int a, Vector2Int b) => new Vector2Int(a.x + b.x, a.y + b.y);
-
-    public static Vector2Int operator -(Vector2Int a, Vector2Int b) => new Vector2Int(a.x - b.x, a.y - b.y);
-
-    public static Vector2Int operator *(Vector2Int a, int d) => new Vector2Int(a.x * d, a.y * d);
 
     public static bool operator ==(Vector2Int lhs, Vector2Int rhs) => lhs.x == rhs.x && lhs.y == rhs.y;
 
     public static bool operator !=(Vector2Int lhs, Vector2Int rhs) => !(lhs == rhs);
-
-    public static implicit operator Vector2(Vector2Int v) => new Vector2(v.x, v.y);
 
     public bool Equals(Vector2Int other) => this == other;
 
     public override bool Equals(object other) => other is Vector2Int v && this == v;
 
     public override int GetHashCode() => HashCode.Combine(x, y);
-
-    public override string ToString() => $"({x}, {y})";
   }
 }

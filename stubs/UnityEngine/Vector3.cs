@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-  public struct Vector3 : IEquatable<Vector3>
+  public struct Vector3
   {
     public float x;
     public float y;
@@ -16,55 +16,30 @@ namespace UnityEngine
       this.z = z;
     }
 
-    public Vector3(float x, float y) : this(x, y, 0)
-    {
-    }
-
     public static Vector3 zero => new Vector3(0, 0, 0);
 
     public static Vector3 one => new Vector3(1, 1, 1);
 
     public static Vector3 up => new Vector3(0, 1, 0);
 
-    public static Vector3 right => new Vector3(1, 0, 0);
-
-    public static Vector3 forward => new Vector3(0, 0, 1);
-
-    public float sqrMagnitude => x * x + y * y + z * z;
-
-    public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-
-    public Vector3 normalized => magnitude > 1E-05f ? this / magnitude : zero;
+    public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-
-    public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-
-    public static Vector3 Cross(Vector3 a, Vector3 b) =>
-      new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
     public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
-    public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
-
     public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-    public static Vector3 operator *(float d, Vector3 a) => a * d;
 
     public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
-    public static bool operator ==(Vector3 lhs, Vector3 rhs) => (lhs - rhs).sqrMagnitude < 1E-10f;
+    public static bool operator ==(Vector3 lhs, Vector3 rhs) => (lhs - rhs).magnitude < 1E-05f;
 
     public static bool operator !=(Vector3 lhs, Vector3 rhs) => !(lhs == rhs);
 
-    public bool Equals(Vector3 other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);
-
-    public override bool Equals(object other) => other is Vector3 v && Equals(v);
+    public override bool Equals(object other) => other is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
 
     public override int GetHashCode() => HashCode.Combine(x, y, z);
-
-    public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
   }
 }

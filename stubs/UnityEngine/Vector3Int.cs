@@ -12,21 +12,15 @@ namespace UnityEngine
       this.z = z;
     }
 
-    public int x { get; set; }
+    public int x { get; }
 
-    public int y { get; set; }
+    public int y { get; }
 
-    public int z { get; set; }
+    public int z { get; }
 
     public static Vector3Int zero => new Vector3Int(0, 0, 0);
 
     public static Vector3Int one => new Vector3Int(1, 1, 1);
-
-    public static Vector3Int up => new Vector3Int(0, 1, 0);
-
-    public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-
-    public static float Distance(Vector3Int a, Vector3Int b) => (a - b).magnitude;
 
     public static Vector3Int Min(Vector3Int lhs, Vector3Int rhs) =>
       new Vector3Int(Math.Min(lhs.x, rhs.x), Math.Min(lhs.y, rhs.y), Math.Min(lhs.z, rhs.z));
@@ -35,10 +29,6 @@ namespace UnityEngine
       new Vector3Int(Math.Max(lhs.x, rhs.x), Math.Max(lhs.y, rhs.y), Math.Max(lhs.z, rhs.z));
 
     public static Vector3Int operator +(Vector3Int a, Vector3Int b) => new Vector3Int(a.x + b.x, a.y + b.y, a.z + b.z);
-
-    public static Vector3Int operator -(Vector3Int a, Vector3Int b) => new Vector3Int(a.x - b.x, a.y - b.y, a.z - b.z);
-
-    public static Vector3Int operator *(Vector3Int a, int d) => new Vector3Int(a.x * d, a.y * d, a.z * d);
 
     public static bool operator ==(Vector3Int lhs, Vector3Int rhs) => lhs.x == rhs.x && lhs.y == rhs.y && lhs.z == rhs.z;
 
@@ -51,7 +41,5 @@ namespace UnityEngine
     public override bool Equals(object other) => other is Vector3Int v && this == v;
 
     public override int GetHashCode() => HashCode.Combine(x, y, z);
-
-    public override string ToString() => $"({x}, {y}, {z})";
   }
 }

@@ -8,11 +8,8 @@ using UnityEngine;
 
 namespace Bindito.Core {
   public class Container : IContainer, IContainerDefinition {
-    private const BindingFlags DeclaredMethods =
-        BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
     private readonly List<Binding> _bindings = new();
     private readonly Dictionary<Type, Binding> _singleBindings = new();
-    private readonly HashSet<Binding> _beingCreated = new();
     private readonly Instantiator _instantiator;
 
     private Container() {
@@ -26,11 +23,11 @@ namespace Bindito.Core {
         configurator.Configure(container);
       }
       var prefabInstances = configuratorList.OfType<PrefabConfigurator>()
-          .SelectMany(configurator => configurator.TakeInstances()).ToList();
+          .SelectMany(configurator => configurator.Instances).ToList();
       foreach (var prefabInstance in prefabInstances) {
         container._instantiator.InjectComponents(prefabInstance);
       }
-      var instances = container._bindings.Where(binding => binding.HasInstance)
+      var instances = container._bindings.Where(binding => binding.Instance != null)
           .Select(binding => binding.Instance).Distinct(ReferenceEqualityComparer.Instance);
       foreach (var instance in instances) {
         if (instance is Component component) {
@@ -45,25 +42,18 @@ namespace Bindito.Core {
       return container;
     }
 
-    public ISingleBindingSyntax<T> Bind<T>() where T : class {
-      if (_singleBindings.ContainsKey(typeof(T))) {
-        throw new InvalidOperationException($"{typeof(T).FullName} is bound twice");
-      }
+    public IBindingSyntax<T> Bind<T>() where T : class {
       var binding = AddBinding(typeof(T), false);
       _singleBindings.Add(typeof(T), binding);
       return new BindingSyntax<T>(binding);
     }
 
-    public IMultiBindingSyntax<T> MultiBind<T>() where T : class {
+    public IBindingSyntax<T> MultiBind<T>() where T : class {
       return new BindingSyntax<T>(AddBinding(typeof(T), true));
     }
 
     public T GetInstance<T>() {
-      return (T) GetInstance(typeof(T));
-    }
-
-    public object GetInstance(Type type) {
-      return Resolve(type, "GetInstance");
+      return (T) Resolve(typeof(T));
     }
 
     public IEnumerable<T> GetSingletons<T>() {
@@ -74,18 +64,8 @@ namespace Bindito.Core {
     }
 
     internal void Inject(object instance) {
-      var knownMethods = new HashSet<MethodInfo>();
-      var injectMethods = new List<MethodInfo>();
-      for (var type = instance.GetType(); type != null; type = type.BaseType) {
-        // Base classes first; an [Inject] method overridden below is called once.
-        injectMethods.InsertRange(0, type.GetMethods(DeclaredMethods).Where(
-            method => method.IsDefined(typeof(InjectAttribute), true) && knownMethods.Add(method.GetBaseDefinition())));
-      }
-      foreach (var method in injectMethods) {
-        var arguments = method.GetParameters()
-            .Select(parameter => Resolve(parameter.ParameterType, $"{instance.GetType().FullName}.{method.Name}"))
-            .ToArray();
-        method.Invoke(instance, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+      foreach (var method in instance.GetType().GetMethods().Where(method => method.IsDefined(typeof(InjectAttribute)))) {
+        Invoke(method, instance);
       }
     }
 
@@ -95,7 +75,7 @@ namespace Bindito.Core {
       return binding;
     }
 
-    private object Resolve(Type type, string requester) {
+    private object Resolve(Type type) {
       if (type == typeof(IContainer)) {
         return this;
       }
@@ -109,55 +89,36 @@ namespace Bindito.Core {
         Array.Copy(items, array, items.Length);
         return array;
       }
-      if (_singleBindings.TryGetValue(type, out var singleBinding)) {
-        return Get(singleBinding);
-      }
-      throw new InvalidOperationException($"{type.FullName} is not bound (requested by {requester})");
+      return _singleBindings.TryGetValue(type, out var binding)
+          ? Get(binding)
+          : throw new InvalidOperationException($"{type.FullName} is not bound");
     }
 
     private object Get(Binding binding) {
-      if (binding.HasInstance) {
+      if (binding.Instance != null) {
         return binding.Instance;
       }
-      if (!_beingCreated.Add(binding)) {
-        throw new InvalidOperationException($"Circular dependency while creating {binding.BoundType.FullName}");
+      var instance = binding.ProviderFunction != null ? binding.ProviderFunction()
+          : binding.ProviderType != null
+              ? Invoke(typeof(IProvider<>).MakeGenericType(binding.BoundType).GetMethod("Get"), Create(binding.ProviderType))
+              : Create(binding.ImplementationType);
+      if (binding.Singleton) {
+        binding.Instance = instance;
       }
-      try {
-        var instance = binding.ProviderFunction != null ? binding.ProviderFunction()
-            : binding.ProviderType != null ? GetFromProvider(binding)
-            : Create(binding.ImplementationType, binding.BoundType);
-        if (binding.Singleton) {
-          binding.Instance = instance;
-          binding.HasInstance = true;
-        }
-        return instance;
-      } finally {
-        _beingCreated.Remove(binding);
-      }
+      return instance;
     }
 
-    private object GetFromProvider(Binding binding) {
-      var provider = Create(binding.ProviderType, binding.BoundType);
-      var getMethod = typeof(IProvider<>).MakeGenericType(binding.BoundType).GetMethod(nameof(IProvider<object>.Get));
-      return getMethod.Invoke(provider, BindingFlags.DoNotWrapExceptions, null, null, null);
-    }
-
-    private object Create(Type type, Type boundType) {
-      var constructors = type.GetConstructors(BindingFlags.Public | BindingFlags.Instance);
-      if (constructors.Length == 0) {
-        constructors = type.GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance);
-      }
-      if (type.IsAbstract || constructors.Length == 0) {
-        throw new InvalidOperationException(
-            $"Cannot create {type.FullName} (bound as {boundType.FullName}): bind it to a concrete class");
-      }
-      var constructor = constructors.OrderByDescending(candidate => candidate.GetParameters().Length).First();
-      var arguments = constructor.GetParameters()
-          .Select(parameter => Resolve(parameter.ParameterType, $"{type.FullName} constructor"))
-          .ToArray();
-      var instance = constructor.Invoke(BindingFlags.DoNotWrapExceptions, null, arguments, null);
+    private object Create(Type type) {
+      var instance = Invoke(type.GetConstructors()[0], null);
       Inject(instance);
       return instance;
+    }
+
+    private object Invoke(MethodBase method, object target) {
+      var arguments = method.GetParameters().Select(parameter => Resolve(parameter.ParameterType)).ToArray();
+      return method is ConstructorInfo constructor
+          ? constructor.Invoke(BindingFlags.DoNotWrapExceptions, null, arguments, null)
+          : method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, arguments, null);
     }
 
     private class Binding {
@@ -167,11 +128,10 @@ namespace Bindito.Core {
       public Type ProviderType;
       public Func<object> ProviderFunction;
       public bool Singleton;
-      public bool HasInstance;
       public object Instance;
     }
 
-    private class BindingSyntax<T> : ISingleBindingSyntax<T>, IMultiBindingSyntax<T> {
+    private class BindingSyntax<T> : IBindingSyntax<T> {
       private readonly Binding _binding;
 
       public BindingSyntax(Binding binding) {
@@ -196,7 +156,6 @@ namespace Bindito.Core {
       public void ToInstance(T instance) {
         _binding.ImplementationType = instance.GetType();
         _binding.Instance = instance;
-        _binding.HasInstance = true;
         _binding.Singleton = true;
       }
 

@@ -1,5 +1,4 @@
 // Stands in for the dependency-injection library: the instantiator every container binds.
-using System;
 using System.Collections.Generic;
 using Bindito.Core;
 using UnityEngine;
@@ -14,20 +13,12 @@ namespace Bindito.Unity {
     }
 
     public T AddComponent<T>(GameObject gameObject) where T : Component {
-      return (T) AddComponent(gameObject, typeof(T));
-    }
-
-    public Component AddComponent(GameObject gameObject, Type componentType) {
       var wasActive = gameObject.activeSelf;
       gameObject.SetActive(false);
-      var component = gameObject.AddComponent(componentType);
+      var component = gameObject.AddComponent<T>();
       InjectOnce(component);
       gameObject.SetActive(wasActive);
       return component;
-    }
-
-    public GameObject Instantiate(GameObject prefab) {
-      return Instantiate(prefab, null);
     }
 
     public GameObject Instantiate(GameObject prefab, Transform parent) {
@@ -40,7 +31,7 @@ namespace Bindito.Unity {
       return CopyInactive(prefab, parent);
     }
 
-    public void InjectAndActivate(GameObject gameObject, bool active = true) {
+    public void InjectAndActivate(GameObject gameObject, bool active) {
       InjectComponents(gameObject);
       gameObject.SetActive(active);
     }
@@ -48,7 +39,7 @@ namespace Bindito.Unity {
     internal static GameObject CopyInactive(GameObject prefab, Transform parent) {
       var prefabWasActive = prefab.activeSelf;
       prefab.SetActive(false);
-      var copy = UnityEngine.Object.Instantiate(prefab, parent);
+      var copy = Object.Instantiate(prefab, parent);
       prefab.SetActive(prefabWasActive);
       return copy;
     }

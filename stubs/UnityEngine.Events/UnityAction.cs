@@ -1,7 +1,0 @@
-// Stand-in for the engine's UnityAction delegates.
-namespace UnityEngine.Events
-{
-  public delegate void UnityAction();
-
-  public delegate void UnityAction<T0>(T0 arg0);
-}
