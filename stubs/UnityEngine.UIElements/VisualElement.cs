@@ -1,6 +1,7 @@
 // Stand-in for the engine's VisualElement: a node of the UI tree with name, classes, style and callbacks.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.UIElements
 {
@@ -8,7 +9,7 @@ namespace UnityEngine.UIElements
   {
     private readonly List<VisualElement> _children = new List<VisualElement>();
     private readonly HashSet<string> _classes = new HashSet<string>();
-    private readonly Dictionary<Type, List<Delegate>> _callbacks = new Dictionary<Type, List<Delegate>>();
+    private readonly List<Delegate> _callbacks = new List<Delegate>();
 
     public string name { get; set; }
 
@@ -62,29 +63,16 @@ namespace UnityEngine.UIElements
       }
     }
 
-    public void RegisterCallback<TEventType>(Action<TEventType> callback)
-    {
-      if (!_callbacks.TryGetValue(typeof(TEventType), out List<Delegate> callbacks))
-      {
-        _callbacks[typeof(TEventType)] = callbacks = new List<Delegate>();
-      }
-      if (!callbacks.Contains(callback))
-      {
-        callbacks.Add(callback);
-      }
-    }
+    public void RegisterCallback<TEventType>(Action<TEventType> callback) => _callbacks.Add(callback);
 
     // Calls the callbacks for the event on this element, then bubbles up through the parents.
     internal void SendEvent<TEventType>(TEventType evt)
     {
       for (VisualElement element = this; element != null; element = element.parent)
       {
-        if (element._callbacks.TryGetValue(typeof(TEventType), out List<Delegate> callbacks))
+        foreach (Action<TEventType> callback in element._callbacks.OfType<Action<TEventType>>().ToArray())
         {
-          foreach (Action<TEventType> callback in callbacks.ToArray())
-          {
-            callback(evt);
-          }
+          callback(evt);
         }
       }
     }
