@@ -66,6 +66,7 @@ namespace UnityEngine
       Coroutines.Clear();
       Time.Reset();
       Application.Reset();
+      PlayerPrefs.Reset();
     }
 
     internal static void Register(GameObject gameObject) => GameObjects.Add(gameObject);
