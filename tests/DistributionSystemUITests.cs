@@ -10,6 +10,7 @@ using Timberborn.Goods;
 using Timberborn.PickObjectToolSystem;
 using Timberborn.SelectionSystem;
 using Timberborn.StatusSystem;
+using Timberborn.ToolPanelSystem;
 using UnityEngine;
 using UnityEngine.UIElements;
 using Xunit;
@@ -75,10 +76,14 @@ namespace Tests
     public void NewRoutePicksPointThenGood()
     {
       var (add, tool) = (B(Show(_post), "NewRouteButton"), _scene.Get<PickObjectTool>());
+      var panel = _scene.Get<ToolPanel>().Root.Q("PickObjectToolPanel");
+      string Text(string name) => On(panel.parent) ? panel.Q<Label>(name).text : null;
       add.Click();
+      Assert.Equal(("New route", "Pick a drop-off point", ""), (Text("Title"), Text("Tip"), Text("Warning")));
       tool.Pick(_lonely.gameObject);
-      Assert.Equal("This drop-off point cannot be picked", tool.Warning);
+      Assert.Equal("This drop-off point cannot be picked", Text("Warning"));
       tool.Pick(_point.gameObject);
+      Assert.Null(Text("Title"));
       Assert.False(B(Box("GoodSelection"), "ConfirmButton").enabledSelf);
       B(Box("GoodSelection"), "CancelButton").Click();
       add.Click();

@@ -2,8 +2,12 @@ using System;
 using System.Linq;
 using System.Text;
 using Example;
+using Timberborn.BlockSystem;
+using Timberborn.Coordinates;
 using Timberborn.EntityPanelSystem;
 using Timberborn.EntitySystem;
+using Timberborn.Growing;
+using Timberborn.NaturalResourcesLifeCycle;
 using Timberborn.SelectionSystem;
 using Timberborn.SingletonSystem;
 using UnityEngine;
@@ -20,6 +24,25 @@ namespace Tests
       var subject = BlockSystemTests.Prefab(typeof(Describer));
       var description = GameScene.Start().Get<EntityStateDescriptionService>().Describe(subject);
       Assert.Equal($"first{Environment.NewLine}second", description);
+    }
+
+    [Fact]
+    public void PanelShowsTheStateTextOfTheSelection()
+    {
+      var scene = GameScene.Start();
+      var plant = BlockSystemTests.BlockPrefab(typeof(Growable), typeof(LivingNaturalResource));
+      plant.GetComponent<Growable>().GrowthTimeInDays = 1;
+      var fragment = scene.Get<EntityPanel>().Root.Q("EntityStateDescriptionFragment");
+      string Shown(GameObject entity)
+      {
+        scene.Get<SelectionManager>().Select(entity);
+        scene.RunFrames(1);
+        return fragment.parent.style.display == DisplayStyle.Flex ? fragment.Q<Label>("Text").text : null;
+      }
+      var factory = scene.Get<BlockObjectFactory>();
+      Assert.Equal("Growth: 0%\n", Shown(factory.Create(plant, Vector3Int.zero, Orientation.Cw0)));
+      Assert.Equal("Yield when scavenged: 5 Logs\n", Shown(factory.Create(RuinsUITests.RuinPrefab(5), Vector3Int.one, Orientation.Cw0)));
+      Assert.Null(Shown(new GameObject()));
     }
 
     [Fact]

@@ -2,5 +2,8 @@ namespace Timberborn.ToolSystem
 {
   public abstract class Tool
   {
+    public virtual void Exit()
+    {
+    }
   }
 }

@@ -7,12 +7,13 @@ namespace Timberborn.ToolSystem
 
     public void SwitchTool(Tool tool)
     {
+      ActiveTool?.Exit();
       ActiveTool = tool;
     }
 
     public void SwitchToDefaultTool()
     {
-      ActiveTool = null;
+      SwitchTool(null);
     }
   }
 }
