@@ -71,7 +71,7 @@ namespace Tests
       var top = BlockPrefab(BlockOccupationSpecification.Top, BlockOccupationSpecification.None);
       var topEntity = factory.Create(top, new Vector3Int(2, 3, 1), Orientation.Cw90);
       var entity = factory.CreateUnfinished(BlockPrefab(typeof(FinishedBlockObject), typeof(Listener)), new Vector3Int(2, 3, 1), Orientation.Cw0);
-      Assert.Equal("finished ", entity.GetComponent<Listener>().Log);
+      Assert.Equal(("finished ", new Vector3Int(2, 3, 1)), (entity.GetComponent<Listener>().Log, entity.GetComponent<Listener>().FinishedAt));
       entity.GetComponent<BlockObject>().MarkAsFinished();
 
       Assert.Equal(new[] { new Vector3Int(2, 3, 1) }, topEntity.GetComponent<BlockObject>().PositionedBlocks.GetOccupiedCoordinates());
@@ -129,7 +129,8 @@ namespace Tests
     public class Listener : MonoBehaviour, IFinishedStateListener, IPreviewStateListener, IPreviewSelectionListener
     {
       public string Log = "";
-      public void OnEnterFinishedState() => Log += "finished ";
+      public Vector3Int FinishedAt;
+      public void OnEnterFinishedState() => (Log, FinishedAt) = (Log + "finished ", GetComponent<BlockObject>().Coordinates);
       public void OnExitFinishedState() => Log += "exited ";
       public void OnEnterPreviewState() => Log += "preview ";
       public void OnSelect(bool isOnePreviewShown) => Log += $"select{isOnePreviewShown} ";

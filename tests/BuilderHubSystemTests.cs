@@ -75,9 +75,11 @@ namespace Tests
     public void JobTimestampSurvivesSaveAndLoadAndOldSavesLoadItAsZero()
     {
       var scene = EntitySystemTests.StartWith(Site);
+      EntitySystemTests.Instantiate(scene);
       scene.RunFrames(3);
       var timestamp = EntitySystemTests.Instantiate(scene).GetComponent<BuilderJob>().Timestamp;
       scene.RunFrames(3);
+      scene.Get<EntityService>().Entities.First().GetComponent<BlockObject>().MarkAsFinished();
       var saved = scene.Get<GameSaver>().Save();
 
       Assert.True(timestamp > 0);
@@ -86,7 +88,7 @@ namespace Tests
     }
 
     private static float LoadedTimestamp(string saved) =>
-      EntitySystemTests.StartWith(Site, saved).Get<EntityService>().Entities.Single().GetComponent<BuilderJob>().Timestamp;
+      EntitySystemTests.StartWith(Site, saved).Get<BuilderJobs>().Jobs.Values.Single().Single().Timestamp;
 
     [Fact]
     public void HubGetsRoadSpillRangeAndItsWorkplaceBehaviorsInOrder()

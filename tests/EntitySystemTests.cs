@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Bindito.Core;
 using Example;
+using Timberborn.BlockSystem;
 using Timberborn.EntitySystem;
 using Timberborn.SingletonSystem;
 using Timberborn.TemplateSystem;
@@ -73,7 +74,7 @@ namespace Tests
       Assert.Null(scene.Get<EntityService>().Instantiate(new GameObject()).GetComponent<Decorator>());
     }
 
-    private static GameObject CreatePrefab(string name, Type[] components)
+    internal static GameObject CreatePrefab(string name, Type[] components)
     {
       var prefab = new GameObject(name);
       prefab.SetActive(false);
@@ -81,6 +82,8 @@ namespace Tests
       prefabComponent.PrefabName = name;
       prefabComponent.BackwardCompatiblePrefabNames = new[] { "Old" + name };
       Array.ForEach(components, component => prefab.AddComponent(component));
+      if (prefab.GetComponent<BlockObject>() is { } blockObject)
+        blockObject.BlocksSpecification = BlockSystemTests.BlockPrefab().BlocksSpecification;
       return prefab;
     }
 

@@ -32,6 +32,7 @@ namespace Tests
       controller.ModifyCharge(-100);
       Assert.False(controller.HasCharge);
       Assert.Equal(0f, Battery(factory, 0).NormalizedCharge);
+      Assert.True(Battery(factory, 1, typeof(FinishedBlockObject)).Operational);
     }
 
     [Fact]
@@ -62,9 +63,9 @@ namespace Tests
       Assert.Equal(new[] { specification }, provider.GetTransputSpecifications().ToArray());
     }
 
-    private static BatteryController Battery(BlockObjectFactory factory, int capacity)
+    private static BatteryController Battery(BlockObjectFactory factory, int capacity, params System.Type[] more)
     {
-      var prefab = BlockSystemTests.BlockPrefab(typeof(PausableBuilding), typeof(Battery), typeof(BatteryController));
+      var prefab = BlockSystemTests.BlockPrefab(more.Prepend(typeof(Battery)).Prepend(typeof(PausableBuilding)).Append(typeof(BatteryController)).ToArray());
       BlockSystemTests.Set(prefab.GetComponent<Battery>(), "_capacity", capacity);
       return factory.CreateUnfinished(prefab, Vector3Int.zero, Orientation.Cw0).GetComponent<BatteryController>();
     }

@@ -4,14 +4,20 @@ using Bindito.Core;
 using Timberborn.ConstructibleSystem;
 using Timberborn.Coordinates;
 using Timberborn.EntitySystem;
+using Timberborn.Persistence;
 using UnityEngine;
 
 namespace Timberborn.BlockSystem
 {
-  public class BlockObject : MonoBehaviour, IDeletableEntity
+  public class BlockObject : MonoBehaviour, IDeletableEntity, IInitializableEntity, IPersistentEntity
   {
+    private static readonly ComponentKey BlockObjectKey = new(nameof(BlockObject));
+    private static readonly PropertyKey<Vector3Int> CoordinatesKey = new("Coordinates");
+    private static readonly PropertyKey<Orientation> OrientationKey = new("Orientation");
+    private static readonly PropertyKey<bool> FinishedKey = new("Finished");
     public BlocksSpecification BlocksSpecification;
     private BlockService _blockService;
+    private bool _initialized;
 
     [Inject]
     public void InjectDependencies(BlockService blockService) => _blockService = blockService;
@@ -32,9 +38,41 @@ namespace Timberborn.BlockSystem
         return;
       }
       IsFinished = true;
-      foreach (IFinishedStateListener listener in GetComponents<IFinishedStateListener>())
+      if (_initialized)
       {
-        listener.OnEnterFinishedState();
+        EnterFinishedState();
+      }
+    }
+
+    /// <summary>
+    /// A block object finished before its initialization (while awaking or loading) tells its
+    /// listeners here, once it is placed and all its components have awoken.
+    /// </summary>
+    public void InitializeEntity()
+    {
+      _initialized = true;
+      if (IsFinished)
+      {
+        EnterFinishedState();
+      }
+    }
+
+    public void Save(IEntitySaver entitySaver)
+    {
+      IObjectSaver component = entitySaver.GetComponent(BlockObjectKey);
+      component.Set(CoordinatesKey, Coordinates);
+      component.Set(OrientationKey, Orientation);
+      component.Set(FinishedKey, IsFinished);
+    }
+
+    public void Load(IEntityLoader entityLoader)
+    {
+      IObjectLoader component = entityLoader.GetComponent(BlockObjectKey);
+      Place(component.Get(CoordinatesKey), component.Get(OrientationKey));
+      _blockService.Add(this);
+      if (component.Get(FinishedKey))
+      {
+        MarkAsFinished();
       }
     }
 
@@ -55,6 +93,14 @@ namespace Timberborn.BlockSystem
       Coordinates = coordinates;
       Orientation = orientation;
       transform.position = CoordinateSystem.GridToWorld(BlockCalculations.Pivot(coordinates, orientation));
+    }
+
+    private void EnterFinishedState()
+    {
+      foreach (IFinishedStateListener listener in GetComponents<IFinishedStateListener>())
+      {
+        listener.OnEnterFinishedState();
+      }
     }
 
     internal void MarkAsPreview()

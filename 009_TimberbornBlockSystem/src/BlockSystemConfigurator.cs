@@ -1,4 +1,6 @@
 using Bindito.Core;
+using Timberborn.Coordinates;
+using Timberborn.Persistence;
 using Timberborn.TemplateSystem;
 
 namespace Timberborn.BlockSystem
@@ -11,6 +13,7 @@ namespace Timberborn.BlockSystem
       containerDefinition.Bind<BlockObjectFactory>().AsSingleton();
       containerDefinition.Bind<BlockObjectVariantService>().AsSingleton();
       containerDefinition.Bind<PlaceableBlockObjectService>().AsSingleton();
+      containerDefinition.Bind<EnumObjectSerializer<Orientation>>().AsSingleton();
       containerDefinition.MultiBind<TemplateModule>().ToProvider(ProvideTemplateModule).AsSingleton();
     }
 

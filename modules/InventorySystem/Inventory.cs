@@ -3,18 +3,21 @@ using System.Collections.Generic;
 using System.Linq;
 using Bindito.Core;
 using Timberborn.Goods;
+using Timberborn.Persistence;
 using UnityEngine;
 
 namespace Timberborn.InventorySystem
 {
-  public class Inventory : MonoBehaviour, IAmountProvider
+  public class Inventory : MonoBehaviour, IAmountProvider, IPersistentEntity
   {
+    private static readonly ListKey<GoodAmount> StorageKey = new("Storage");
     private readonly Dictionary<GoodSpecification, int> _stock = new();
     private readonly Dictionary<GoodSpecification, int> _reservedStock = new();
     private readonly Dictionary<GoodSpecification, int> _reservedCapacity = new();
     private readonly List<StorableGoodAmount> _allowedGoods = new();
     private readonly List<ToggleableGoodDisallower> _goodDisallowers = new();
     private InventoryService _inventoryService;
+    private ComponentKey _inventoryKey;
 
     public event EventHandler<InventoryChangedEventArgs> InventoryChanged;
 
@@ -53,9 +56,10 @@ namespace Timberborn.InventorySystem
       _inventoryService.Remove(this);
     }
 
-    internal void Initialize(int capacity, IEnumerable<StorableGoodAmount> allowedGoods, bool isPublicInput,
-                             bool isPublicOutput, IEnumerable<ToggleableGoodDisallower> goodDisallowers)
+    internal void Initialize(string componentName, int capacity, IEnumerable<StorableGoodAmount> allowedGoods,
+                             bool isPublicInput, bool isPublicOutput, IEnumerable<ToggleableGoodDisallower> goodDisallowers)
     {
+      _inventoryKey = new ComponentKey(componentName);
       Capacity = capacity;
       _allowedGoods.AddRange(allowedGoods);
       IsPublicInput = isPublicInput;
@@ -73,6 +77,16 @@ namespace Timberborn.InventorySystem
     {
       enabled = false;
       _inventoryService.Remove(this);
+    }
+
+    public void Save(IEntitySaver entitySaver) => entitySaver.GetComponent(_inventoryKey).Set(StorageKey, Stock);
+
+    public void Load(IEntityLoader entityLoader)
+    {
+      foreach (GoodAmount goodAmount in entityLoader.GetComponent(_inventoryKey).Get(StorageKey))
+      {
+        Give(goodAmount);
+      }
     }
 
     public int AmountInStock(GoodSpecification good) => _stock.GetValueOrDefault(good);

@@ -9,6 +9,7 @@ namespace Timberborn.InventorySystem
     private readonly IGoodService _goodService;
     private readonly Inventory _inventory;
     private readonly int _capacity;
+    private readonly string _componentName;
     private readonly List<StorableGoodAmount> _allowedGoods = new();
     private readonly List<ToggleableGoodDisallower> _goodDisallowers = new();
     private bool _isPublicInput;
@@ -19,6 +20,7 @@ namespace Timberborn.InventorySystem
       _goodService = goodService;
       _inventory = inventory;
       _capacity = capacity;
+      _componentName = componentName;
     }
 
     public void HasPublicInput()
@@ -51,7 +53,7 @@ namespace Timberborn.InventorySystem
 
     public void Initialize()
     {
-      _inventory.Initialize(_capacity, _allowedGoods, _isPublicInput, _isPublicOutput, _goodDisallowers);
+      _inventory.Initialize(_componentName, _capacity, _allowedGoods, _isPublicInput, _isPublicOutput, _goodDisallowers);
       if (!_inventory.GetComponent<Inventories>())
       {
         _inventory.gameObject.AddComponent<Inventories>();

@@ -1,5 +1,7 @@
+using System.Linq;
 using Bindito.Core;
 using Newtonsoft.Json.Linq;
+using Timberborn.BlockSystem;
 using Timberborn.EntitySystem;
 
 namespace Timberborn.Persistence
@@ -29,7 +31,7 @@ namespace Timberborn.Persistence
         singleton.Save(singletonSaver);
       }
       var entities = new JArray();
-      foreach (var entity in _entityService.Entities)
+      foreach (var entity in _entityService.Entities.Where(entity => !entity.GetComponent<Preview>()))
       {
         var components = new JObject();
         var entitySaver = new GroupSaver(components, _valueSerializer);
