@@ -5,6 +5,7 @@ using System.Reflection;
 using Bindito.Core;
 using Bindito.Unity;
 using Timberborn.Core;
+using Timberborn.ErrorReportingUI;
 using Timberborn.MapEditorSceneTickSystem;
 using Timberborn.MasterSceneLoading;
 using Timberborn.Persistence;
@@ -31,9 +32,15 @@ namespace Example
       var configurators = CreateConfigurators(options).Append(new SceneConfigurator(options)).ToList();
       var container = Bindito.Core.Container.Create(configurators);
       container.GetInstance<SingletonLifecycleService>().LoadAll();
-      container.GetInstance<IInstantiator>().AddComponent<TickerUpdater>(new GameObject(nameof(TickerUpdater)));
-      return new GameScene(container);
+      var instantiator = container.GetInstance<IInstantiator>();
+      instantiator.AddComponent<TickerUpdater>(new GameObject(nameof(TickerUpdater)));
+      var errorReportingUI = configurators.OfType<ErrorReportingUIConfigurator>().Single();
+      var shower = instantiator.Instantiate(errorReportingUI.Prefab, errorReportingUI.transform).GetComponent<ExceptionInfoShower>();
+      shower.gameObject.SetActive(true);
+      return new GameScene(container) { ExceptionInfoShower = shower };
     }
+
+    public ExceptionInfoShower ExceptionInfoShower { get; private init; }
 
     public T Get<T>() => Container.GetInstance<T>();
 

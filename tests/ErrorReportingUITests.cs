@@ -1,5 +1,5 @@
 using System;
-using Bindito.Unity;
+using System.IO;
 using Example;
 using Timberborn.Core;
 using Timberborn.Debugging;
@@ -32,14 +32,14 @@ namespace Tests
     [Theory]
     [InlineData(true, 1, null)]
     [InlineData(false, 0, "ErrorScene")]
-    public void ShowerReactsToFirstExceptionOnly(bool devMode, int panels, string scene)
+    public void SceneShowerReactsToFirstExceptionOnly(bool devMode, int panels, string scene)
     {
       var gameScene = GameScene.Start();
       if (devMode)
       {
         gameScene.Get<DevModeManager>().Enable();
       }
-      var shower = NewShower(gameScene);
+      var shower = gameScene.ExceptionInfoShower;
       new GameObject().AddComponent<Thrower>();
       gameScene.RunFrames(2);
       Assert.Equal(panels, shower.transform.childCount);
@@ -50,7 +50,7 @@ namespace Tests
     public void ShowerStopsListeningAfterDestroy()
     {
       var scene = GameScene.Start();
-      UnityEngine.Object.Destroy(NewShower(scene));
+      UnityEngine.Object.Destroy(scene.ExceptionInfoShower.gameObject);
       new GameObject().AddComponent<Thrower>();
       scene.RunFrames(1);
       Assert.Null(scene.Get<SceneLoader>().RequestedScene);
@@ -84,6 +84,19 @@ namespace Tests
     }
 
     [Fact]
+    public void StandInRefusesAnEmptyReport()
+    {
+      using var server = new ReportServer.ReportServer(true);
+      ErrorReportSender.ReportServerUrl = server.Url;
+      var report = Path.Combine(Directory.CreateDirectory(ErrorReporter.ErrorReportsFolder).FullName, "empty.txt");
+      File.WriteAllText(report, "");
+      var sent = ErrorReportSender.SendErrorReport();
+      File.Delete(report);
+      Assert.False(sent);
+      Assert.Empty(server.Reports);
+    }
+
+    [Fact]
     public void PanelTextsPrivacyToggleLinkAndExitWork()
     {
       GameScene.Start();
@@ -97,13 +110,6 @@ namespace Tests
       panel.ExitButton.onClick.Invoke();
       Assert.Equal(Resources.Load<TextAsset>("Settings/PrivacyPolicyUrl").text.Trim(), Assert.Single(Application.OpenedUrls));
       Assert.True(Application.QuitRequested);
-    }
-
-    private static GameObject NewShower(GameScene scene)
-    {
-      var shower = scene.Get<IInstantiator>().Instantiate(ScenePrefabs.Create(typeof(ErrorReportingUIConfigurator)), null);
-      shower.SetActive(true);
-      return shower;
     }
 
     private static Button NewButton<T>() where T : Component

@@ -1,3 +1,5 @@
+using System;
+using Bindito.Core;
 using Example;
 using Timberborn.BlockSystem;
 using Timberborn.EntitySystem;
@@ -13,15 +15,15 @@ namespace Tests
 {
   public class ResourceCountingSystemTests
   {
-    private readonly GameScene _scene = GameScene.Start();
+    private IContainer _container;
 
-    private GoodSpecification Good(string id) => _scene.Get<IGoodService>().GetGood(id);
+    private GoodSpecification Good(string id) => _container.GetInstance<IGoodService>().GetGood(id);
 
     private Inventory Building(DistrictCenter district, bool finished, int logs)
     {
       var blockObject = BlockSystemTests.Prefab(typeof(SimpleOutputInventory), typeof(DistrictBuilding), typeof(BlockObject)).GetComponent<BlockObject>();
       blockObject.GetComponent<SimpleOutputInventory>().Capacity = 10;
-      var factory = _scene.Get<BlockObjectFactory>();
+      var factory = _container.GetInstance<BlockObjectFactory>();
       var building = finished ? factory.Create(blockObject, default, default) : factory.CreateUnfinished(blockObject, default, default);
       building.GetComponent<DistrictBuilding>().AssignDistrict(district);
       var inventory = building.GetComponent<SimpleOutputInventory>().Inventory;
@@ -30,30 +32,51 @@ namespace Tests
     }
 
     private DistrictCenter District() =>
-      _scene.Get<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
+      _container.GetInstance<EntityService>().Instantiate(BlockSystemTests.Prefab(typeof(DistrictCenter))).GetComponent<DistrictCenter>();
 
-    [Fact]
-    public void CountsEnabledOutputStockGloballyAndForTheSwitchedDistrict()
+    [Theory]
+    [InlineData(null, 7)]
+    [InlineData("{}", 0)]
+    public void CountsStockPlacedAfterPostLoadOnlyInANewGameThenEveryTickGloballyAndForTheSwitchedDistrict(string savedGame, int expectedOnStart)
     {
-      var north = District();
-      var counting = _scene.Get<ResourceCountingService>();
-      var northern = Building(north, true, 4);
-      Building(District(), true, 3);
-      Building(north, false, 5);
+      DistrictCenter north = null;
+      Inventory northern = null;
+      var afterPostLoad = new AfterPostLoad(container =>
+      {
+        _container = container;
+        north = District();
+        northern = Building(north, true, 4);
+        Building(District(), true, 3);
+        Building(north, false, 5);
+      });
+      var scene = GameScene.Start(new SceneOptions { SavedGame = savedGame, Bindings = definition => definition.Bind<AfterPostLoad>().ToInstance(afterPostLoad) });
+      var counting = scene.Get<ResourceCountingService>();
 
-      _scene.Get<EventBus>().Post(new NewGameInitializedEvent());
-      var globalOnNewGame = counting.GetGlobalAmount(Good("Log"));
+      var countedOnStart = counting.GetGlobalAmount(Good("Log"));
       var districtBeforeSwitch = counting.GetDistrictAmount(Good("Log"));
       counting.SwitchDistrict(north);
 
-      Assert.Equal(7, globalOnNewGame);
+      Assert.Equal(expectedOnStart, countedOnStart);
       Assert.Equal(0, districtBeforeSwitch);
       Assert.Equal(4, counting.GetDistrictAmount(Good("Log")));
       Assert.Equal(0, counting.GetGlobalAmount(Good("Water")));
       northern.Take(new GoodAmount(Good("Log"), 1));
-      _scene.RunFrames(1);
+      scene.RunFrames(1);
       Assert.Equal(6, counting.GetGlobalAmount(Good("Log")));
       Assert.Equal(3, counting.GetDistrictAmount(Good("Log")));
+    }
+
+    private class AfterPostLoad : IPostLoadableSingleton
+    {
+      private readonly Action<IContainer> _setUp;
+      private IContainer _container;
+
+      public AfterPostLoad(Action<IContainer> setUp) => _setUp = setUp;
+
+      [Inject]
+      public void InjectDependencies(IContainer container) => _container = container;
+
+      public void PostLoad() => _setUp(_container);
     }
   }
 }

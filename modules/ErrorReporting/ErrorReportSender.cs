@@ -1,13 +1,15 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace Timberborn.ErrorReporting
 {
   public static class ErrorReportSender
   {
-    // Read from the shipped setting; tests and tries point it at a local stand-in server.
+    // Read from the shipped setting, which names the stand-in server on this machine; tests set their own.
     public static string ReportServerUrl { get; set; } =
       Resources.Load<TextAsset>("Settings/ReportServerUrl").text.Trim();
 
@@ -24,7 +26,7 @@ namespace Timberborn.ErrorReporting
         using HttpResponseMessage response = client.Send(request);
         return response.IsSuccessStatusCode;
       }
-      catch (HttpRequestException)
+      catch (Exception exception) when (exception is HttpRequestException or TaskCanceledException)
       {
         return false;
       }

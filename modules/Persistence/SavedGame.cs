@@ -13,8 +13,11 @@ namespace Timberborn.Persistence
 
     public SavedGame(string json)
     {
-      _json = string.IsNullOrEmpty(json) ? new JObject() : JObject.Parse(json);
+      IsNewGame = string.IsNullOrEmpty(json);
+      _json = IsNewGame ? new JObject() : JObject.Parse(json);
     }
+
+    public bool IsNewGame { get; }
 
     internal T GetSection<T>(string name) where T : JToken, new() => _json[name] as T ?? new T();
   }

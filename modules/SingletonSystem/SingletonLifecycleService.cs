@@ -1,15 +1,20 @@
 using System.Linq;
 using Bindito.Core;
+using Timberborn.Persistence;
 
 namespace Timberborn.SingletonSystem
 {
   public class SingletonLifecycleService
   {
     private readonly IContainer _container;
+    private readonly EventBus _eventBus;
+    private readonly SavedGame _savedGame;
 
-    public SingletonLifecycleService(IContainer container)
+    public SingletonLifecycleService(IContainer container, EventBus eventBus, SavedGame savedGame)
     {
       _container = container;
+      _eventBus = eventBus;
+      _savedGame = savedGame;
     }
 
     public void LoadAll()
@@ -21,6 +26,10 @@ namespace Timberborn.SingletonSystem
       foreach (var singleton in _container.GetSingletons<IPostLoadableSingleton>().ToList())
       {
         singleton.PostLoad();
+      }
+      if (_savedGame.IsNewGame)
+      {
+        _eventBus.Post(new NewGameInitializedEvent());
       }
     }
   }

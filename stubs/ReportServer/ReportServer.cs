@@ -1,23 +1,29 @@
-// Stands in for the maker's report server: a local HTTP listener that takes posted error reports, or refuses them.
+// Stands in for the maker's report server: a local HTTP listener that takes error reports posted to its report path, or refuses them.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace ReportServer
 {
   public sealed class ReportServer : IDisposable
   {
+    private static readonly string SettingPath = "resources/Settings/ReportServerUrl.txt";
     private readonly HttpListener _listener = new HttpListener();
     private readonly bool _accepts;
 
-    public ReportServer(bool accepts)
+    public ReportServer(bool accepts) : this(accepts, $"http://127.0.0.1:{FreePort()}/error-reports")
+    {
+    }
+
+    private ReportServer(bool accepts, string url)
     {
       _accepts = accepts;
-      Url = $"http://127.0.0.1:{FreePort()}/";
-      _listener.Prefixes.Add(Url);
+      Url = url;
+      _listener.Prefixes.Add(new Uri(url).GetLeftPart(UriPartial.Authority) + "/");
       _listener.Start();
       Task.Run(Serve);
     }
@@ -25,6 +31,14 @@ namespace ReportServer
     public string Url { get; }
 
     public ConcurrentQueue<string> Reports { get; } = new ConcurrentQueue<string>();
+
+    // Run from the repository root, it takes the reports that a run of the program sends to the shipped setting.
+    public static void Main()
+    {
+      using var server = new ReportServer(true, File.ReadAllText(SettingPath).Trim());
+      Console.WriteLine($"Taking error reports at {server.Url} (Ctrl+C stops).");
+      Thread.Sleep(Timeout.Infinite);
+    }
 
     public void Dispose() => _listener.Close();
 
@@ -41,12 +55,16 @@ namespace ReportServer
         {
           return;
         }
-        if (_accepts)
+        using var reader = new StreamReader(context.Request.InputStream);
+        string report = await reader.ReadToEndAsync();
+        bool taken = _accepts && context.Request.HttpMethod == "POST"
+                     && context.Request.Url.AbsolutePath == new Uri(Url).AbsolutePath && report.Length > 0;
+        if (taken)
         {
-          using var reader = new StreamReader(context.Request.InputStream);
-          Reports.Enqueue(await reader.ReadToEndAsync());
+          Reports.Enqueue(report);
+          Console.WriteLine(report);
         }
-        context.Response.StatusCode = _accepts ? 200 : 500;
+        context.Response.StatusCode = taken ? 200 : 400;
         context.Response.Close();
       }
     }
