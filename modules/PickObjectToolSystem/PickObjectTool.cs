@@ -18,12 +18,9 @@ namespace Timberborn.PickObjectToolSystem
       _pickObjectToolPanel = pickObjectToolPanel;
     }
 
-    public string Warning { get; private set; }
-
     public void StartPicking<T>(string title, string tip, Func<GameObject, string> validate, Action<GameObject> callback)
     {
       _toolManager.SwitchTool(this);
-      Warning = "";
       _pickObjectToolPanel.Show(title, tip);
       _isPickable = gameObject => gameObject.GetComponent<T>() != null;
       _validate = validate;
@@ -36,9 +33,9 @@ namespace Timberborn.PickObjectToolSystem
       {
         return;
       }
-      Warning = _validate(gameObject);
-      _pickObjectToolPanel.ShowWarning(Warning);
-      if (string.IsNullOrEmpty(Warning))
+      string warning = _validate(gameObject);
+      _pickObjectToolPanel.ShowWarning(warning);
+      if (string.IsNullOrEmpty(warning))
       {
         // Switched first, so the callback may start another tool.
         _toolManager.SwitchToDefaultTool();
