@@ -40,6 +40,7 @@ namespace Tests
       Job(2, prefab);
       _scene.RunFrames(3);
       var later = Job(3, prefab);
+      _scene.Get<BlockObjectFactory>().CreatePreview(prefab.GetComponent<BlockObject>(), new Vector3Int(4, 0, 0), default);
 
       Assert.Equal(new[] { 2, 1 }, jobs.Values.Select(group => group.Count));
       later.GetComponent<Prioritizable>().SetPriority(Priority.High);

@@ -8,7 +8,7 @@ using UnityEngine;
 namespace Timberborn.ConstructionSites
 {
   public class ConstructionSite : MonoBehaviour, IJobStarter, IInitializableEntity, IFinishedStateListener,
-                                  IDeletableEntity
+                                  IDeletableEntity, IPreviewStateListener
   {
     // Seconds of one builder's work the building takes.
     public float BuildTime;
@@ -40,6 +40,8 @@ namespace Timberborn.ConstructionSites
     }
 
     public void DeleteEntity() => DisableJob();
+
+    public void OnEnterPreviewState() => DisableJob();
 
     public (Behavior behavior, Decision decision) StartBuilderJob(GameObject agent) =>
       _blockObject.IsFinished ? (null, Decision.ReleaseNow()) : (_buildBehavior, Decision.ReleaseNextTick());
