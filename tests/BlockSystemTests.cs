@@ -45,6 +45,7 @@ namespace Tests
         var children = new[] { "Roof_Variant1", "Roof_Variant2", "Door_Variant1", "Door_Variant2", "Chimney" }
           .Select(name => new GameObject(name)).ToList();
         children.ForEach(child => child.transform.SetParent(root.transform));
+        children[0].SetActive(false);
         if (random) service.ActivateRandomVariants(root); else service.ActivateBaseVariants(root);
         var active = children.Select(child => child.activeSelf).ToList();
         Assert.True(root.activeSelf && active[4] && active[0] != active[1] && active[2] != active[3]);

@@ -70,6 +70,12 @@ namespace Tests
       Assert.Same(far.GetComponent<BuildBehavior>(), behavior.Decide(agent).TransferredBehavior);
       _scene.Get<EntityService>().Delete(far);
       Assert.True(behavior.Decide(agent).ShouldReleaseNow);
+
+      var refusing = Create(_scene, prefab, 3);
+      var tied = Create(_scene, prefab, 3);
+      refusing.GetComponent<BlockObject>().MarkAsFinished();
+      refusing.GetComponent<BuilderJob>().Enable();
+      Assert.Same(tied.GetComponent<BuildBehavior>(), behavior.Decide(agent).TransferredBehavior);
     }
 
     [Fact]

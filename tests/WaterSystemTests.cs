@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Example;
 using Timberborn.BlockSystem;
 using Timberborn.Coordinates;
@@ -20,12 +21,15 @@ namespace Tests
       var scene = Start(out var map);
       Assert.All(map.WaterDepths, depth => Assert.Equal(0f, depth));
       map.WaterDepths[Cell(2, 3)] = 1.5f;
-      map.Outflows[Cell(2, 3)] = new WaterFlow { Bottom = 1, Left = 2, Top = 3, Right = 4 };
+      map.Outflows[Cell(2, 3)] = new WaterFlow { Bottom = 1.5f, Left = 2, Top = 3, Right = 4 };
 
+      var culture = CultureInfo.CurrentCulture;
+      CultureInfo.CurrentCulture = new CultureInfo("de-DE");
       var saved = scene.Get<GameSaver>().Save();
+      CultureInfo.CurrentCulture = culture;
       Start(out var loaded, new SceneOptions { SavedGame = saved });
 
-      Assert.Contains("1:2:3:4", saved);
+      Assert.Contains("1.5:2:3:4", saved);
       Assert.Equal((1.5f, map.Outflows[Cell(2, 3)]), (loaded.WaterDepths[Cell(2, 3)], loaded.Outflows[Cell(2, 3)]));
     }
 

@@ -47,9 +47,9 @@ namespace Timberborn.BlockSystem
 
     private static IEnumerable<GameObject> AllChildren(GameObject preview)
     {
-      // GetComponentsInChildren also includes the root's own Transform and inactive children are
-      // skipped by default.
-      List<GameObject> list = ((IEnumerable<Transform>) preview.GetComponentsInChildren<Transform>()).Select<Transform, GameObject>((Func<Transform, GameObject>) (transform => transform.gameObject)).ToList<GameObject>();
+      // GetComponentsInChildren also includes the root's own Transform; inactive children are
+      // included so that a variant turned off earlier can still be chosen.
+      List<GameObject> list = ((IEnumerable<Transform>) preview.GetComponentsInChildren<Transform>(true)).Select<Transform, GameObject>((Func<Transform, GameObject>) (transform => transform.gameObject)).ToList<GameObject>();
       // Drops the root so that it can never be treated as one of its own variants.
       list.Remove(preview);
       return (IEnumerable<GameObject>) list;

@@ -4,6 +4,7 @@ using Bindito.Core;
 using Timberborn.BehaviorSystem;
 using Timberborn.BlockSystem;
 using Timberborn.Common;
+using Timberborn.EntitySystem;
 using Timberborn.Navigation;
 using Timberborn.WorkSystem;
 using UnityEngine;
@@ -86,8 +87,8 @@ namespace Timberborn.BuilderHubSystem {
     }    
 
     /// <summary>
-    /// Ordered only by distance, so SortedSet treats two jobs at exactly the same distance as
-    /// duplicates and keeps just the first one added.
+    /// Ordered by distance, then by entity id, so SortedSet keeps two jobs at exactly the same
+    /// distance apart.
     /// </summary>
     private readonly struct SortableJob : System.IComparable<SortableJob> {
       public BuilderJob BuilderJob => _builderJob;
@@ -101,8 +102,11 @@ namespace Timberborn.BuilderHubSystem {
       }
 
       public int CompareTo(SortableJob other) {
-        return _distance.CompareTo(other._distance);
+        int distanceComparison = _distance.CompareTo(other._distance);
+        return distanceComparison != 0 ? distanceComparison : EntityId.CompareTo(other.EntityId);
       }
+
+      private System.Guid EntityId => _builderJob.GetComponent<EntityComponent>().EntityId;
     }
   }
 }

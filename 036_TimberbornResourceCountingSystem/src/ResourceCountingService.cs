@@ -71,7 +71,7 @@ namespace Timberborn.ResourceCountingSystem
 
         void UpdateDistrictResources()
         {
-            // Until SwitchDistrict supplies a district, the district totals stay empty and read 0
+            // While SwitchDistrict supplies no district, the district totals are empty and read 0
             // for every good.
             if (_districtCenter)
             {
@@ -79,6 +79,10 @@ namespace Timberborn.ResourceCountingSystem
                 // amounts never exceed global ones from one refresh.
                 IEnumerable<Inventory> inventories = _inventoryService.AllPublicOutputInventories().Where(InventoryIsInDistrict);
                 _districtResourceCounter.UpdateResources(inventories);
+            }
+            else
+            {
+                _districtResourceCounter.UpdateResources(Enumerable.Empty<Inventory>());
             }
         }
 

@@ -64,10 +64,9 @@ namespace Timberborn.WalkingSystemUI
     }
 
     /// <summary>
-    /// With no corners left this falls back to the debugger's own transform position, not the
-    /// walker's, so an idle walker's destination marker sits on the debugger object.
+    /// With no corners left this falls back to the walker's own position.
     /// </summary>
-    private Vector3 Destination => this._walker.PathCorners.IsEmpty<Vector3>() ? this.transform.position : this._walker.PathCorners.Last<Vector3>();
+    private Vector3 Destination => this._walker.PathCorners.IsEmpty<Vector3>() ? this._walker.transform.position : this._walker.PathCorners.Last<Vector3>();
 
     private void OnBeaverSelected(Beaver beaver)
     {

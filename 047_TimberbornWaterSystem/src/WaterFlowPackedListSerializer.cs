@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Timberborn.MapIndexSystem;
 
 namespace Timberborn.WaterSystem
@@ -13,20 +14,20 @@ namespace Timberborn.WaterSystem
 
         protected override string Serialize(WaterFlow value)
         {
-            return $"{value.Bottom}{Separator}{value.Left}{Separator}{value.Top}{Separator}{value.Right}";
+            return FormattableString.Invariant($"{value.Bottom}{Separator}{value.Left}{Separator}{value.Top}{Separator}{value.Right}");
         }
         
         protected override WaterFlow Deserialize(string value)
         {
-            // Expects exactly four parts; parsing uses the current culture, as does formatting
+            // Expects exactly four parts; parsing uses the invariant culture, as does formatting
             // above.
             var splits = value.Split(Separator);
             return new WaterFlow
             {
-                Bottom = float.Parse(splits[0]),
-                Left = float.Parse(splits[1]),
-                Top = float.Parse(splits[2]),
-                Right = float.Parse(splits[3])
+                Bottom = float.Parse(splits[0], CultureInfo.InvariantCulture),
+                Left = float.Parse(splits[1], CultureInfo.InvariantCulture),
+                Top = float.Parse(splits[2], CultureInfo.InvariantCulture),
+                Right = float.Parse(splits[3], CultureInfo.InvariantCulture)
             };
         }
     }
