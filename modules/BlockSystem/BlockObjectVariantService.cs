@@ -36,7 +36,7 @@ namespace Timberborn.BlockSystem
     /// </summary>
     private static IEnumerable<IReadOnlyList<GameObject>> GroupedVariants(GameObject preview)
     {
-      return BlockObjectVariantService.AllChildren(preview).Where<GameObject>((Func<GameObject, bool>) (gameObject => gameObject.name.Contains("_Variant"))).GroupBy<GameObject, string>((Func<GameObject, string>) (gameObject => BlockObjectVariantService.ExtractBaseVariantName(gameObject.name))).Select<IGrouping<string, GameObject>, List<GameObject>>((Func<IGrouping<string, GameObject>, List<GameObject>>) (grouping => grouping.ToList<GameObject>()));
+      return BlockObjectVariantService.AllChildren(preview).Where(gameObject => gameObject.name.Contains("_Variant")).GroupBy(gameObject => BlockObjectVariantService.ExtractBaseVariantName(gameObject.name)).Select(grouping => grouping.ToList());
     }
 
     private static string ExtractBaseVariantName(string gameObjectName)
@@ -49,10 +49,10 @@ namespace Timberborn.BlockSystem
     {
       // GetComponentsInChildren also includes the root's own Transform; inactive children are
       // included so that a variant turned off earlier can still be chosen.
-      List<GameObject> list = ((IEnumerable<Transform>) preview.GetComponentsInChildren<Transform>(true)).Select<Transform, GameObject>((Func<Transform, GameObject>) (transform => transform.gameObject)).ToList<GameObject>();
+      List<GameObject> children = preview.GetComponentsInChildren<Transform>(true).Select(transform => transform.gameObject).ToList();
       // Drops the root so that it can never be treated as one of its own variants.
-      list.Remove(preview);
-      return (IEnumerable<GameObject>) list;
+      children.Remove(preview);
+      return children;
     }
 
     private static void SetOnlyNthVariantActive(
@@ -61,7 +61,7 @@ namespace Timberborn.BlockSystem
     {
       // Every variant is turned off before one is turned on, so exactly one per group stays
       // active.
-      foreach (GameObject variant in (IEnumerable<GameObject>) variants)
+      foreach (GameObject variant in variants)
         variant.SetActive(false);
       variants[index].SetActive(true);
     }

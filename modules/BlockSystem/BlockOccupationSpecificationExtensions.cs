@@ -36,7 +36,7 @@ namespace Timberborn.BlockSystem
         default:
           // Values outside the declared enum, such as integers cast in from data, throw instead of
           // producing an empty occupation.
-          throw new ArgumentOutOfRangeException(nameof (blockOccupationSpecification), (object) blockOccupationSpecification, (string) null);
+          throw new ArgumentOutOfRangeException(nameof (blockOccupationSpecification), blockOccupationSpecification, null);
       }
     }
   }

@@ -16,10 +16,10 @@ namespace Timberborn.BlockSystem
 
     public IEnumerable<PlaceableBlockObject> GetAll()
     {
-      // Only GameObjects carrying a PlaceableBlockObject are kept; the Unity bool cast also
+      // Only GameObjects carrying a PlaceableBlockObject are kept; the Unity bool conversion also
       // filters out destroyed components. The result is materialised into an immutable array, so
       // each call takes a fresh snapshot.
-      return ((IEnumerable<PlaceableBlockObject>) this._objectCollectionService.GetAll().OfType<UnityEngine.GameObject>().Select<UnityEngine.GameObject, PlaceableBlockObject>((System.Func<UnityEngine.GameObject, PlaceableBlockObject>) (prefab => prefab.GetComponent<PlaceableBlockObject>())).Where<PlaceableBlockObject>((System.Func<PlaceableBlockObject, bool>) (placeableBlockObject => (bool) (UnityEngine.Object) placeableBlockObject)).ToImmutableArray<PlaceableBlockObject>());
+      return this._objectCollectionService.GetAll().OfType<UnityEngine.GameObject>().Select(prefab => prefab.GetComponent<PlaceableBlockObject>()).Where(placeableBlockObject => placeableBlockObject).ToImmutableArray();
     }
   }
 }
