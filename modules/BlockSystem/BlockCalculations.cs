@@ -21,16 +21,16 @@ namespace Timberborn.BlockSystem
     {
       // The minimum starts at int.MaxValue so the first block always lowers it; with no blocks the
       // result is (MaxValue on every axis, zero).
-      Vector3Int a = new Vector3Int(int.MaxValue, int.MaxValue, int.MaxValue);
+      Vector3Int min = new Vector3Int(int.MaxValue, int.MaxValue, int.MaxValue);
       // The maximum starts at zero, not int.MinValue, so negative coordinates never raise it and a
       // maximum below zero is reported as zero.
-      Vector3Int b = Vector3Int.zero;
+      Vector3Int max = Vector3Int.zero;
       foreach (Block block in blocks)
       {
-        a = Vector3Int.Min(a, block.Coordinates);
-        b = Vector3Int.Max(b, block.Coordinates);
+        min = Vector3Int.Min(min, block.Coordinates);
+        max = Vector3Int.Max(max, block.Coordinates);
       }
-      return (a, b);
+      return (min, max);
     }
 
     public static Vector3 Pivot(Vector3Int coordinates, Orientation orientation)
