@@ -17,18 +17,18 @@ namespace Timberborn.Buildings
     /// </summary>
     public void InitializeEntity()
     {
-      ModelAttachments componentFast = this.GetComponentFast<ModelAttachments>();
+      ModelAttachments modelAttachments = this.GetComponentFast<ModelAttachments>();
       foreach (string attachmentId in this.GetComponentFast<BuildingLightObjectsSpec>().AttachmentIds)
       {
-        ModelAttachment orCreateAttachment = componentFast.GetOrCreateAttachment(attachmentId);
-        this._lightObjects.AddRange((IEnumerable<Light>) orCreateAttachment.GameObject.GetComponentsInChildren<Light>());
+        ModelAttachment attachment = modelAttachments.GetOrCreateAttachment(attachmentId);
+        this._lightObjects.AddRange(attachment.GameObject.GetComponentsInChildren<Light>());
       }
       // Lights start disabled; BuildingLighting enables them only while a toggle is on.
       this.SetActive(false);
       // An empty list is treated as a setup error and throws after the lights are already switched
       // off.
       if (this._lightObjects.Count == 0)
-        throw new NotSupportedException("No lights found in BuildingLightObjects on " + ((UnityEngine.Object) this.GameObjectFast).name + ".");
+        throw new NotSupportedException("No lights found in BuildingLightObjects on " + this.GameObjectFast.name + ".");
     }
 
     public void SetActive(bool isActive)

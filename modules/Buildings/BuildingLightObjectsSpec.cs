@@ -14,6 +14,6 @@ namespace Timberborn.Buildings
     /// Read-only view over the serialized list; the ids name model attachments whose child lights
     /// are collected.
     /// </summary>
-    public ReadOnlyList<string> AttachmentIds => this._attachmentIds.AsReadOnlyList<string>();
+    public ReadOnlyList<string> AttachmentIds => this._attachmentIds.AsReadOnlyList();
   }
 }

@@ -21,7 +21,7 @@ namespace Timberborn.Buildings
       EventHandler stateChanged = this.StateChanged;
       if (stateChanged == null)
         return;
-      stateChanged((object) this, EventArgs.Empty);
+      stateChanged(this, EventArgs.Empty);
     }
 
     public void TurnOff()
@@ -32,7 +32,7 @@ namespace Timberborn.Buildings
       EventHandler stateChanged = this.StateChanged;
       if (stateChanged == null)
         return;
-      stateChanged((object) this, EventArgs.Empty);
+      stateChanged(this, EventArgs.Empty);
     }
   }
 }

@@ -43,7 +43,7 @@ namespace Timberborn.Buildings
     {
       BuildingLightToggle buildingLightToggle = new BuildingLightToggle();
       this._toggles.Add(buildingLightToggle);
-      buildingLightToggle.StateChanged += new EventHandler(this.OnToggleStateChanged);
+      buildingLightToggle.StateChanged += this.OnToggleStateChanged;
       return buildingLightToggle;
     }
 
@@ -59,11 +59,11 @@ namespace Timberborn.Buildings
     private void OnToggleStateChanged(object sender, EventArgs e)
     {
       // Lights stay on while at least one toggle is on; with no toggles this is false.
-      bool flag = this._toggles.FastAny<BuildingLightToggle>((Predicate<BuildingLightToggle>) (toggle => toggle.IsOn));
+      bool anyToggleOn = this._toggles.FastAny(toggle => toggle.IsOn);
       // Skips the material update when the combined state has not changed.
-      if (flag == this._isOn)
+      if (anyToggleOn == this._isOn)
         return;
-      this.ToggleLights(flag);
+      this.ToggleLights(anyToggleOn);
     }
 
     private void ToggleLights(bool state)
@@ -75,10 +75,10 @@ namespace Timberborn.Buildings
     private void UpdateLights()
     {
       // Unity's bool conversion also treats a destroyed component as absent.
-      if ((bool) (UnityEngine.Object) this._buildingLightObjects)
+      if (this._buildingLightObjects)
         this._buildingLightObjects.SetActive(this._isOn);
       if (this._isOn)
-        this._materialColorer.EnableLighting(this.GameObjectFast, new float?(this._lightingStrength));
+        this._materialColorer.EnableLighting(this.GameObjectFast, this._lightingStrength);
       else
         this._materialColorer.DisableLighting(this.GameObjectFast);
     }

@@ -36,7 +36,7 @@ namespace Timberborn.Buildings
     {
       List<ParticleSystem> particleAttachments = new List<ParticleSystem>();
       foreach (string attachmentId in attachmentIds)
-        particleAttachments.AddRange((IEnumerable<ParticleSystem>) this._modelAttachments.GetOrCreateAttachment(attachmentId).Transform.GetComponentsInChildren<ParticleSystem>(true));
+        particleAttachments.AddRange(this._modelAttachments.GetOrCreateAttachment(attachmentId).Transform.GetComponentsInChildren<ParticleSystem>(true));
       return particleAttachments;
     }
   }
