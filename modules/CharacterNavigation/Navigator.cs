@@ -17,21 +17,20 @@ namespace Timberborn.CharacterNavigation
     {
       // Null when the character stands on no accessible building, or when that building's single
       // access is blocked; either way the character's own position is the start point.
-      Vector3? nullable = this.OccupiedAccessible()?.UnblockedSingleAccess;
-      return !nullable.HasValue ? this.transform.position : nullable.GetValueOrDefault();
+      return this.OccupiedAccessible()?.UnblockedSingleAccess ?? this.transform.position;
     }
 
     public Accessible OccupiedAccessible()
     {
-      BlockObject bottomObjectAt = this._blockService.GetBottomObjectAt(NavigationCoordinateSystem.WorldToGridInt(this.transform.position));
-      // Unity's bool cast also treats destroyed objects as absent, not just null references.
-      if ((bool) (Object) bottomObjectAt)
+      BlockObject bottomObject = this._blockService.GetBottomObjectAt(NavigationCoordinateSystem.WorldToGridInt(this.transform.position));
+      // Unity's bool conversion also treats destroyed objects as absent, not just null references.
+      if (bottomObject)
       {
-        Accessible enabledComponent = bottomObjectAt.GetEnabledComponent<Accessible>();
-        if ((bool) (Object) enabledComponent && (bool) (Object) enabledComponent && enabledComponent.HasSingleAccess)
-          return enabledComponent;
+        Accessible accessible = bottomObject.GetEnabledComponent<Accessible>();
+        if (accessible && accessible.HasSingleAccess)
+          return accessible;
       }
-      return (Accessible) null;
+      return null;
     }
   }
 }
