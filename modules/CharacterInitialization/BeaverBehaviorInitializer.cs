@@ -36,9 +36,9 @@ public class BeaverBehaviorInitializer : MonoBehaviour
 	private void Awake()
 	{
 		// A beaver counts as adult exactly when it has no Child component.
-		bool flag = !GetComponent<Child>();
-		InitializeExecutors(flag);
-		InitializeBehaviors(flag);
+		bool isAdult = !GetComponent<Child>();
+		InitializeExecutors(isAdult);
+		InitializeBehaviors(isAdult);
 	}
 
 	private void InitializeExecutors(bool isAdult)
@@ -69,36 +69,36 @@ public class BeaverBehaviorInitializer : MonoBehaviour
 	/// </summary>
 	private void AddExecutor<T>() where T : MonoBehaviour, IExecutor
 	{
-		_instantiator.AddComponent<T>(((Component)this).gameObject);
+		_instantiator.AddComponent<T>(gameObject);
 	}
 
 	private void InitializeBehaviors(bool isAdult)
 	{
-		BehaviorManager component = ((Component)this).GetComponent<BehaviorManager>();
-		NeedBehaviorPicker component2 = ((Component)this).GetComponent<NeedBehaviorPicker>();
+		BehaviorManager behaviorManager = GetComponent<BehaviorManager>();
+		NeedBehaviorPicker needBehaviorPicker = GetComponent<NeedBehaviorPicker>();
 		// Root behaviors are added in this order for every beaver; the order is kept as written,
 		// so moving a line changes the sequence the manager holds them in.
-		component.AddRootBehavior<DeadRootBehavior>();
+		behaviorManager.AddRootBehavior<DeadRootBehavior>();
 		if (!isAdult)
 		{
-			component.AddRootBehavior<ChildRootBehavior>();
+			behaviorManager.AddRootBehavior<ChildRootBehavior>();
 		}
-		component.AddRootBehavior<CarryRootBehavior>();
+		behaviorManager.AddRootBehavior<CarryRootBehavior>();
 		// The needer is added twice: this instance handles only needs in a critical state and sits
 		// before work, while the one added later covers all needs after work.
-		AddNeederRootBehavior(component, criticalNeedsOnly: true);
-		component.AddRootBehavior<MortalNeederRootBehavior>();
-		component.AddRootBehavior<DieRootBehavior>();
+		AddNeederRootBehavior(behaviorManager, criticalNeedsOnly: true);
+		behaviorManager.AddRootBehavior<MortalNeederRootBehavior>();
+		behaviorManager.AddRootBehavior<DieRootBehavior>();
 		if (isAdult)
 		{
-			component.AddRootBehavior<WorkerRootBehavior>();
-			component.AddRootBehavior<BringNutrientRootBehavior>();
+			behaviorManager.AddRootBehavior<WorkerRootBehavior>();
+			behaviorManager.AddRootBehavior<BringNutrientRootBehavior>();
 		}
-		AddNeederRootBehavior(component, criticalNeedsOnly: false);
+		AddNeederRootBehavior(behaviorManager, criticalNeedsOnly: false);
 		// Sleep is registered with the need picker as an essential need behavior.
-		component2.InitializeEssentialNeedBehavior<SleepNeedBehavior>();
-		component.AddRootBehavior<StrandedRootBehavior>();
-		component.AddRootBehavior<WanderRootBehavior>();
+		needBehaviorPicker.InitializeEssentialNeedBehavior<SleepNeedBehavior>();
+		behaviorManager.AddRootBehavior<StrandedRootBehavior>();
+		behaviorManager.AddRootBehavior<WanderRootBehavior>();
 	}
 
 	private static void AddNeederRootBehavior(BehaviorManager behaviorManager, bool criticalNeedsOnly)
