@@ -47,10 +47,10 @@ namespace Timberborn.ClustersUI
       {
         return;
       }
-      ClusterElement component = ((Component)constructibleEnteredFinishedStateEvent.Constructible).GetComponent<ClusterElement>();
-      if ((bool)component)
+      ClusterElement clusterElement = constructibleEnteredFinishedStateEvent.Constructible.GetComponent<ClusterElement>();
+      if (clusterElement)
       {
-        UpdateHighlightedClusterContainingFinishedElement(component);
+        UpdateHighlightedClusterContainingFinishedElement(clusterElement);
       }
     }
 
@@ -61,15 +61,14 @@ namespace Timberborn.ClustersUI
     public void HighlightCluster(ClusterElement clusterElement, Cluster cluster)
     {
       _anyClusterHighlighted = true;
-      IEnumerable<ClusterElement> clusterElements = cluster.ClusterElements;
-      HighlightClusterElements(clusterElements.Except(clusterElement.One()));
+      HighlightClusterElements(cluster.ClusterElements.Except(clusterElement.One()));
     }
 
     public void HighlightClusterElements(IEnumerable<ClusterElement> clusterElements)
     {
       foreach (ClusterElement clusterElement in clusterElements)
       {
-        _highlighter.HighlightPrimary(((Component)clusterElement).gameObject, _colors.ClusterSelection);
+        _highlighter.HighlightPrimary(clusterElement.gameObject, _colors.ClusterSelection);
       }
     }
 
@@ -102,7 +101,7 @@ namespace Timberborn.ClustersUI
     /// </summary>
     private static ClusterElement GetHighlightedClusterElement(Cluster cluster)
     {
-      return cluster.ClusterElements.FirstOrDefault((ClusterElement element) => ((Component)element).GetComponent<SelectedClusterElementHighlighter>().Highlighted);
+      return cluster.ClusterElements.FirstOrDefault(element => element.GetComponent<SelectedClusterElementHighlighter>().Highlighted);
     }
   }
 }

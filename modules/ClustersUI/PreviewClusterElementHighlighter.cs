@@ -56,11 +56,11 @@ namespace Timberborn.ClustersUI
       _clusterElement.CalculateConnectableSides();
       // Flattens every unfinished neighbor cluster into its elements; an element reached through
       // two clusters appears twice.
-      IEnumerable<ClusterElement> collection = from cluster in _clusterRetriever.GetUnfinishedNeighborClusters(_clusterElement)
+      IEnumerable<ClusterElement> neighborClusterElements = from cluster in _clusterRetriever.GetUnfinishedNeighborClusters(_clusterElement)
         from element in cluster.ClusterElements
         select element;
       _neighborClusterElements.Clear();
-      _neighborClusterElements.AddRange(collection);
+      _neighborClusterElements.AddRange(neighborClusterElements);
     }
 
     private void UpdateHighlightedNeighborClusterElements()
