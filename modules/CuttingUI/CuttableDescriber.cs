@@ -34,7 +34,7 @@ namespace Timberborn.CuttingUI
         public void DescribeEntityState(StringBuilder stringBuilder)
         {
             // A missing Cuttable counts as false, so Describe never runs against a null Yielder.
-            if ((bool)_cuttable && _cuttable.Yielder.IsYielding)
+            if (_cuttable && _cuttable.Yielder.IsYielding)
             {
                 stringBuilder.AppendLine(Describe());
             }
@@ -44,7 +44,7 @@ namespace Timberborn.CuttingUI
         {
             // Shown only while the object's own GameObject is inactive, and only when it has a
             // Cuttable.
-            if ((bool)_cuttable && !base.gameObject.activeSelf)
+            if (_cuttable && !gameObject.activeSelf)
             {
                 // Prefixed with the panel's row marker; the trailing newline from the shared text
                 // is trimmed so the section does not end on a blank row. The 3 is the section's

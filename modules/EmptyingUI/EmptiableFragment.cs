@@ -42,12 +42,12 @@ namespace Timberborn.EmptyingUI
     {
       // Buildings that empty themselves get no toggle, and the fields keep whatever the last
       // entity set.
-      if ((bool)entity.GetComponent<AutoEmptiable>())
+      if (entity.GetComponent<AutoEmptiable>())
       {
         return;
       }
       _emptiable = entity.GetComponent<Emptiable>();
-      if ((bool)_emptiable)
+      if (_emptiable)
       {
         _inventories = entity.GetComponent<Inventories>();
         // Sets the toggle without raising the change callback, so showing a building never marks
@@ -66,7 +66,7 @@ namespace Timberborn.EmptyingUI
     {
       // Visible only for an enabled Emptiable whose building has enabled inventories; a null
       // _emptiable hides it before _inventories is read.
-      _root.ToggleDisplayStyle((bool)_emptiable && _emptiable.enabled && _inventories.HasEnabledInventories);
+      _root.ToggleDisplayStyle(_emptiable && _emptiable.enabled && _inventories.HasEnabledInventories);
     }
 
     private void MarkForEmptying(bool newState)
