@@ -1,4 +1,3 @@
-using System;
 using Bindito.Core;
 using Timberborn.BlockObjectAccesses;
 using Timberborn.BlockSystemNavigation;
@@ -13,7 +12,7 @@ public class WaterBuildingsNavigationConfigurator : IConfigurator
 	{
 		// Registered as a multi-binding so this module joins the other TemplateModule providers;
 		// AsSingleton means the module is built once and shared.
-		containerDefinition.MultiBind<TemplateModule>().ToProvider((Func<TemplateModule>)ProvideTemplateModule).AsSingleton();
+		containerDefinition.MultiBind<TemplateModule>().ToProvider(ProvideTemplateModule).AsSingleton();
 	}
 
 	private static TemplateModule ProvideTemplateModule()
