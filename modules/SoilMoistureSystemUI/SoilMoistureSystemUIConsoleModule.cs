@@ -11,9 +11,9 @@ namespace Timberborn.SoilMoistureSystemUI
         /// The container supplies the soil moisture service; the module keeps it so console actions
         /// can read or change ground moisture.
         /// </summary>
-        public SoilMoistureSystemUIConsoleModule(ISoilMoistureService soilMoistureSimulator)
+        public SoilMoistureSystemUIConsoleModule(ISoilMoistureService soilMoistureService)
         {
-            this._soilMoistureService = soilMoistureSimulator;
+            this._soilMoistureService = soilMoistureService;
         }
 
         public ConsoleModuleDefinition GetDefinition() => new ConsoleModuleDefinition.Builder().Build();
