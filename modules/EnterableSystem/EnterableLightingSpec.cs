@@ -7,7 +7,4 @@ namespace Timberborn.EnterableSystem;
 /// </summary>
 internal class EnterableLightingSpec : BaseComponent
 {
-  public EnterableLightingSpec()
-  {
-  }
 }
