@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,6 +12,6 @@ namespace Timberborn.EntitySystem
     /// Flattens all groups in order; group names play no part and duplicates pass through.
     /// </summary>
     public IEnumerable<UnityEngine.Object> GetObjects() =>
-      Groups.SelectMany((Func<ManualObjectCollectionGroup, IEnumerable<UnityEngine.Object>>) (group => (IEnumerable<UnityEngine.Object>) group.Objects));
+      Groups.SelectMany(group => group.Objects);
   }
 }

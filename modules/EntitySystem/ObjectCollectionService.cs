@@ -12,18 +12,16 @@ namespace Timberborn.EntitySystem
     /// Collections are copied once here, so later changes to the source sequence are not seen.
     /// </summary>
     public ObjectCollectionService(IEnumerable<IObjectCollection> objectCollections) =>
-      this._objectCollections = objectCollections.ToImmutableArray<IObjectCollection>();
+      this._objectCollections = objectCollections.ToImmutableArray();
 
     /// <summary>
     /// Lazy: each collection's GetObjects runs only as enumeration reaches it, in the given order.
     /// </summary>
     public IEnumerable<UnityEngine.Object> GetAll()
     {
-      ImmutableArray<IObjectCollection>.Enumerator enumerator = this._objectCollections.GetEnumerator();
-      while (enumerator.MoveNext())
+      foreach (IObjectCollection objectCollection in this._objectCollections)
       {
-        IObjectCollection current = enumerator.Current;
-        foreach (UnityEngine.Object @object in current.GetObjects())
+        foreach (UnityEngine.Object @object in objectCollection.GetObjects())
           yield return @object;
       }
     }

@@ -18,18 +18,14 @@ namespace Timberborn.EntitySystem
       this._prefabs = new Dictionary<string, GameObject>();
       // Only GameObjects carrying a Prefab component are mapped; other objects in the collections
       // are skipped silently.
-      List<Prefab> list = this._objectCollectionService.GetAll().OfType<GameObject>().Select<GameObject, Prefab>((System.Func<GameObject, Prefab>) (prefab => prefab.GetComponent<Prefab>())).Where<Prefab>((System.Func<Prefab, bool>) (prefab => (bool) (Object) prefab)).ToList<Prefab>();
-      using (List<Prefab>.Enumerator enumerator = list.GetEnumerator())
+      List<Prefab> prefabs = this._objectCollectionService.GetAll().OfType<GameObject>().Select(gameObject => gameObject.GetComponent<Prefab>()).Where(prefab => prefab).ToList();
+      foreach (Prefab prefab in prefabs)
       {
-        while (enumerator.MoveNext())
-        {
-          Prefab current = enumerator.Current;
-          // Current and older names share one dictionary, so an old name equal to any other name
-          // also throws.
-          this.TryAddPrefab(current.PrefabName, current.gameObject);
-          foreach (string backwardCompatiblePrefabName in current.BackwardCompatiblePrefabNames)
-            this.TryAddPrefab(backwardCompatiblePrefabName, current.gameObject);
-        }
+        // Current and older names share one dictionary, so an old name equal to any other name
+        // also throws.
+        this.TryAddPrefab(prefab.PrefabName, prefab.gameObject);
+        foreach (string backwardCompatiblePrefabName in prefab.BackwardCompatiblePrefabNames)
+          this.TryAddPrefab(backwardCompatiblePrefabName, prefab.gameObject);
       }
     }
 
@@ -39,9 +35,8 @@ namespace Timberborn.EntitySystem
     /// </summary>
     private void TryAddPrefab(string prefabName, GameObject gameObject)
     {
-      GameObject gameObject1;
-      if (this._prefabs.TryGetValue(prefabName, out gameObject1))
-        throw new PrefabMappingException("Duplicate prefab name " + prefabName + " in objects: " + gameObject.name + ", " + gameObject1.name + ".");
+      if (this._prefabs.TryGetValue(prefabName, out GameObject existingGameObject))
+        throw new PrefabMappingException("Duplicate prefab name " + prefabName + " in objects: " + gameObject.name + ", " + existingGameObject.name + ".");
       this._prefabs.Add(prefabName, gameObject);
     }
 

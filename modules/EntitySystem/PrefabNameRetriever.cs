@@ -10,10 +10,10 @@ namespace Timberborn.EntitySystem
     /// </summary>
     public string GetPrefabName(GameObject instance)
     {
-      Prefab component = instance.GetComponent<Prefab>();
-      if ((Object) component == (Object) null)
-        throw new PrefabMappingException("'" + (object) instance + " has no " + nameof (Prefab) + " component'");
-      return component.PrefabName;
+      Prefab prefab = instance.GetComponent<Prefab>();
+      if (prefab == null)
+        throw new PrefabMappingException("'" + instance + " has no " + nameof (Prefab) + " component'");
+      return prefab.PrefabName;
     }
   }
 }
