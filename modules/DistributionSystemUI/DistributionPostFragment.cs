@@ -75,7 +75,7 @@ namespace Timberborn.DistributionSystemUI
       // Entities without a DistributionPost leave the field null, so UpdateFragment does nothing
       // and the fragment stays hidden.
       _distributionPost = entity.GetComponent<DistributionPost>();
-      if ((bool)_distributionPost)
+      if (_distributionPost)
       {
         // Every new selection opens on the routes tab, whatever tab was chosen before.
         ShowRoutesTab();
@@ -96,7 +96,7 @@ namespace Timberborn.DistributionSystemUI
 
     public void UpdateFragment()
     {
-      if ((bool)_distributionPost)
+      if (_distributionPost)
       {
         _distributionPostFragmentRoutes.UpdateFragment();
         _distributionPostFragmentInventory.UpdateFragment();

@@ -48,7 +48,7 @@ namespace Timberborn.DistributionSystemUI
             _root.ToggleDisplayStyle(visible: false);
             _routes = _root.Q<ScrollView>("Routes");
             _distributionLimitsBoxButton = _root.Q<Button>("DistributionLimitsButton");
-            _distributionLimitsBoxButton.clicked += new System.Action(ShowDistrictDistributionLimitsBox);
+            _distributionLimitsBoxButton.clicked += ShowDistrictDistributionLimitsBox;
             _noRoutesMessage = _root.Q<Label>("NoRoutes");
             return _root;
         }
@@ -58,7 +58,7 @@ namespace Timberborn.DistributionSystemUI
             _dropOffPoint = entity.GetComponent<DropOffPoint>();
             // The Unity bool conversion also treats a destroyed component as absent, so entities
             // without a drop-off point leave the list untouched.
-            if ((bool)_dropOffPoint)
+            if (_dropOffPoint)
             {
                 UpdateRoutes();
             }
@@ -72,13 +72,13 @@ namespace Timberborn.DistributionSystemUI
 
         public void UpdateFragment()
         {
-            if ((bool)_dropOffPoint)
+            if (_dropOffPoint)
             {
                 UpdateCreatedViews();
                 // Limits belong to a district, so the button is disabled while the point has no
                 // district.
-                _distributionLimitsBoxButton.SetEnabled((bool)_dropOffPoint.InstantDistrict);
-                _root.ToggleDisplayStyle(((Behaviour)_dropOffPoint).enabled);
+                _distributionLimitsBoxButton.SetEnabled(_dropOffPoint.InstantDistrict);
+                _root.ToggleDisplayStyle(_dropOffPoint.enabled);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Timberborn.DistributionSystemUI
             {
                 // UpdateRoutes is passed as the callback so a change to a route rebuilds the whole
                 // list from the current routes.
-                VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDistributionPost(item, new System.Action(UpdateRoutes));
+                VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDistributionPost(item, UpdateRoutes);
                 _routes.Add(visualElement);
                 _routeViews.Add(new DistributionRouteView(item, visualElement));
             }

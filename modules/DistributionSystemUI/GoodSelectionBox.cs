@@ -61,11 +61,11 @@ namespace Timberborn.DistributionSystemUI
         {
             VisualElement visualElement = _visualElementLoader.LoadVisualElement("Master/GoodSelection/GoodSelectionBox");
             _confirmButton = visualElement.Q<Button>("ConfirmButton");
-            _confirmButton.clicked += new System.Action(delegate
+            _confirmButton.clicked += delegate
             {
                 OnUIConfirmed();
-            });
-            visualElement.Q<Button>("CancelButton").clicked += new System.Action(OnUICancelled);
+            };
+            visualElement.Q<Button>("CancelButton").clicked += OnUICancelled;
             // The good list is refilled each time the panel is built, so the list view indexes
             // match the current specifications.
             _goods.Clear();
@@ -84,7 +84,7 @@ namespace Timberborn.DistributionSystemUI
         public bool OnUIConfirmed()
         {
             // The callback runs only with a selected good; the dialog closes either way.
-            if ((bool)SelectedGood)
+            if (SelectedGood)
             {
                 _callback(SelectedGood);
             }
@@ -111,7 +111,7 @@ namespace Timberborn.DistributionSystemUI
 
         private void UpdateConfirmButton()
         {
-            _confirmButton.SetEnabled((bool)SelectedGood);
+            _confirmButton.SetEnabled(SelectedGood);
         }
     }
 }

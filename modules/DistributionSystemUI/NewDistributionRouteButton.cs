@@ -48,19 +48,19 @@ namespace Timberborn.DistributionSystemUI
         public void Initialize(VisualElement root, Func<DistributionPost> distributionPostProvider, System.Action createdRouteCallback)
         {
             _button = root.Q<Button>("NewRouteButton");
-            _button.clicked += new System.Action(delegate
+            _button.clicked += delegate
             {
                 // The post is read at click time, so the button always acts for the post currently
                 // provided.
                 StartNewRouteAddition(distributionPostProvider(), createdRouteCallback);
-            });
+            };
         }
 
         public void StopRouteAddition()
         {
             // Only leaves the tool when picking is active, so an unrelated tool chosen by the
             // player is left alone.
-            if ((object)_toolManager.ActiveTool == _pickObjectTool)
+            if (_toolManager.ActiveTool == _pickObjectTool)
             {
                 _toolManager.SwitchToDefaultTool();
             }
