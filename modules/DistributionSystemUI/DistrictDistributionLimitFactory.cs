@@ -43,15 +43,15 @@ namespace Timberborn.DistributionSystemUI
 
     private static LowDistributionLimitView CreateLowDistributionLimitView(DistrictDistributionLimits districtDistributionLimits, VisualElement item, GoodSpecification good)
     {
-      TextField lowLimitProgress = item.Q<TextField>("LowLimit");
-      return new LowDistributionLimitView(districtDistributionLimits, good, lowLimitProgress);
+      TextField lowLimit = item.Q<TextField>("LowLimit");
+      return new LowDistributionLimitView(districtDistributionLimits, good, lowLimit);
     }
 
     private static HighDistributionLimitView CreateHighDistributionLimitView(DistrictDistributionLimits districtDistributionLimits, VisualElement item, GoodSpecification good)
     {
       TextField highLimit = item.Q<TextField>("HighLimit");
-      Toggle highLimitEnabledProgress = item.Q<Toggle>("HighLimitEnabledToggle");
-      return new HighDistributionLimitView(districtDistributionLimits, good, highLimit, highLimitEnabledProgress);
+      Toggle highLimitEnabledToggle = item.Q<Toggle>("HighLimitEnabledToggle");
+      return new HighDistributionLimitView(districtDistributionLimits, good, highLimit, highLimitEnabledToggle);
     }
   }
 }

@@ -45,11 +45,11 @@ namespace Timberborn.GoodsUI
         }
 
         public VisualElement Create(GoodAmount goodAmount) 
-        {   string describedAmount = _loc.T(goodAmount.GoodSpecification.DisplayNameLocKey);
+        {   string displayName = _loc.T(goodAmount.GoodSpecification.DisplayNameLocKey);
 
             // The count is shown as plain ToString() of the amount, not through
             // ResourceAmountFormatter.
-            return _describedAmountFactory.CreateBordered(goodAmount.Amount.ToString(), goodAmount.GoodSpecification.Icon, describedAmount);
+            return _describedAmountFactory.CreateBordered(goodAmount.Amount.ToString(), goodAmount.GoodSpecification.Icon, displayName);
         }
     }
     

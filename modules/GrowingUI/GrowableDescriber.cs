@@ -39,9 +39,9 @@ namespace Timberborn.GrowingUI
             {
                 // Floor rather than round, so 0.999 progress reads 99, never 100 before IsGrown is
                 // set.
-                double num = Math.Floor(_growable.GrowthProgress * 100f);
+                double progressPercent = Math.Floor(_growable.GrowthProgress * 100f);
                 // The extra "\n" leaves a blank line after the progress row.
-                stringBuilder.AppendLine(_loc.T(ProgressLocKey, $"{num:F0}") + "\n");
+                stringBuilder.AppendLine(_loc.T(ProgressLocKey, $"{progressPercent:F0}") + "\n");
             }
         }
 

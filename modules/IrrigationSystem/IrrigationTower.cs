@@ -55,8 +55,7 @@ namespace Timberborn.IrrigationSystem
         {
             // Uses the service's own area rule, so the shown tiles match what is actually watered,
             // clipped to the map.
-            var inMapBlocks = _soilMoistureService.MoisturizedArea(MoisturizedBlocks, Range);
-            return _terrainAreaService.InMapCoordinates(inMapBlocks);
+            return _terrainAreaService.InMapCoordinates(_soilMoistureService.MoisturizedArea(MoisturizedBlocks, Range));
         }
 
         private void StartMoisturizing()
