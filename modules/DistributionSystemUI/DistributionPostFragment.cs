@@ -112,8 +112,7 @@ namespace Timberborn.DistributionSystemUI
     private void ShowDistrictDistributionLimitsBox()
     {
       // Relies on the button being disabled when InstantDistrict is null.
-      DistrictDistributionLimits component = _distributionPost.InstantDistrict.GetComponent<DistrictDistributionLimits>();
-      _districtDistributionLimitsBox.Show(component);
+      _districtDistributionLimitsBox.Show(_distributionPost.InstantDistrict.GetComponent<DistrictDistributionLimits>());
     }
 
     private void ShowRoutesTab()

@@ -117,8 +117,7 @@ namespace Timberborn.DistributionSystemUI
         {
             // Relies on the button being disabled when InstantDistrict is missing; clicking
             // without a district would fail here.
-            DistrictDistributionLimits component = _dropOffPoint.InstantDistrict.GetComponent<DistrictDistributionLimits>();
-            _districtDistributionLimitsBox.Show(component);
+            _districtDistributionLimitsBox.Show(_dropOffPoint.InstantDistrict.GetComponent<DistrictDistributionLimits>());
         }
     }
 }

@@ -10,8 +10,7 @@ namespace Timberborn.ErrorReportingUI {
         private readonly UrlOpener _urlOpener = new UrlOpener();
 
         private void Start() {
-            Text componentInChildren = GetComponentInChildren<Text>();
-            componentInChildren.text = _urlOpener.BugInfoUrl;
+            GetComponentInChildren<Text>().text = _urlOpener.BugInfoUrl;
             GetComponentInChildren<Button>().onClick.AddListener(OnClick);
         }
 

@@ -9,8 +9,7 @@ namespace Timberborn.ErrorReportingUI {
     /// </summary>
     public class ErrorReportFolderButton : MonoBehaviour {
         private void Start() {
-            Text componentInChildren = GetComponentInChildren<Text>();
-            componentInChildren.text = ErrorReporter.ErrorReportsFolder;
+            GetComponentInChildren<Text>().text = ErrorReporter.ErrorReportsFolder;
             GetComponentInChildren<Button>().onClick.AddListener(OnClick);
         }
 
