@@ -77,11 +77,11 @@ namespace Timberborn.DistributionSystemUI
     private void AddAllRouteViews()
     {
       System.Collections.ObjectModel.ReadOnlyCollection<DistributionRoute> distributionRoutes = _distributionPost.DistributionRoutes;
-      foreach (DistributionRoute item in distributionRoutes)
+      foreach (DistributionRoute distributionRoute in distributionRoutes)
       {
-        VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDropOffPoint(item, delegate { ResetRoutes(); });
+        VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDropOffPoint(distributionRoute, delegate { ResetRoutes(); });
         _routeSlots.Add(visualElement);
-        _establishedRouteViews.Add(new DistributionRouteView(item, visualElement));
+        _establishedRouteViews.Add(new DistributionRouteView(distributionRoute, visualElement));
       }
       _newDistributionRouteButton.UpdateRemainingRouteSlots(distributionRoutes.Count, _distributionPost.MaxRoutes);
       _noRoutes.ToggleDisplayStyle(distributionRoutes.IsEmpty());

@@ -24,8 +24,7 @@ namespace Timberborn.DistributionSystemUI
 
     public void Update(bool forceProblem = false)
     {
-      // Non-short-circuit OR; both operands are plain bools, so the result is the same as with ||.
-      _warningIcon.ToggleDisplayStyle(_distributionRoute.HasProblemInstant | forceProblem);
+      _warningIcon.ToggleDisplayStyle(_distributionRoute.HasProblemInstant || forceProblem);
       _pausedIcon.ToggleDisplayStyle(_distributionRoute.IsPaused);
     }
   }

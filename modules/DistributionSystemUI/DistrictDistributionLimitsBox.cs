@@ -53,9 +53,9 @@ namespace Timberborn.DistributionSystemUI
       visualElement.Q<Label>("DistrictName").text = _districtDistributionLimits.GetComponent<DistrictCenter>().DistrictName;
       visualElement.Q<Button>("CancelButton").clicked += OnUICancelled;
       ScrollView scrollView = visualElement.Q<ScrollView>("LimitList");
-      foreach (GoodSpecification item in _goodService.GetGoodSpecifications())
+      foreach (GoodSpecification good in _goodService.GetGoodSpecifications())
       {
-        scrollView.Add(_districtDistributionLimitFactory.Create(_districtDistributionLimits, item));
+        scrollView.Add(_districtDistributionLimitFactory.Create(_districtDistributionLimits, good));
       }
       _tooltip.RegisterLocalizableTooltip(visualElement.Q<VisualElement>("TooltipButton"), TooltipLocKey);
       return visualElement;

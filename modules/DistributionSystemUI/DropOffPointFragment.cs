@@ -92,13 +92,13 @@ namespace Timberborn.DistributionSystemUI
             // stay in step, one view per route.
             _routes.Clear();
             _routeViews.Clear();
-            foreach (DistributionRoute item in distributionRoutes)
+            foreach (DistributionRoute distributionRoute in distributionRoutes)
             {
                 // UpdateRoutes is passed as the callback so a change to a route rebuilds the whole
                 // list from the current routes.
-                VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDistributionPost(item, UpdateRoutes);
+                VisualElement visualElement = _distributionRouteViewFactory.CreateFilledToDistributionPost(distributionRoute, UpdateRoutes);
                 _routes.Add(visualElement);
-                _routeViews.Add(new DistributionRouteView(item, visualElement));
+                _routeViews.Add(new DistributionRouteView(distributionRoute, visualElement));
             }
             // Refreshes the new views, the button state and visibility right away instead of
             // waiting for the next panel update.

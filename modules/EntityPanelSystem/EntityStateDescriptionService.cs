@@ -11,13 +11,13 @@ namespace Timberborn.EntityPanelSystem
             var stringBuilder = new StringBuilder();
             // Prioritized lines are appended before any ordinary ones, so every prioritized
             // describer's text appears first in the panel.
-            foreach (IEntityPrioritizedStateDescriber item in subject.GetComponents<IEntityPrioritizedStateDescriber>())
+            foreach (IEntityPrioritizedStateDescriber prioritizedStateDescriber in subject.GetComponents<IEntityPrioritizedStateDescriber>())
             {
-                item.DescribeEntityPrioritizedState(stringBuilder);
+                prioritizedStateDescriber.DescribeEntityPrioritizedState(stringBuilder);
             }
-            foreach (IEntityStateDescriber item2 in subject.GetComponents<IEntityStateDescriber>())
+            foreach (IEntityStateDescriber stateDescriber in subject.GetComponents<IEntityStateDescriber>())
             {
-                item2.DescribeEntityState(stringBuilder);
+                stateDescriber.DescribeEntityState(stringBuilder);
             }
             // Any newline left at the end by the last describer is dropped, so describers can end
             // each line with a newline.
