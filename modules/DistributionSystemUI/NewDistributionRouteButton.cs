@@ -86,10 +86,10 @@ namespace Timberborn.DistributionSystemUI
 
         private string ValidateDropOffPoint(DistributionPost distributionPost, GameObject gameObject)
         {
-            DropOffPoint component = gameObject.GetComponent<DropOffPoint>();
+            DropOffPoint dropOffPoint = gameObject.GetComponent<DropOffPoint>();
             // Returning a warning text marks the point as not pickable; an empty string accepts
             // it.
-            if (!distributionPost.CanCompleteRoute(component))
+            if (!distributionPost.CanCompleteRoute(dropOffPoint))
             {
                 return _loc.T(PickDropOffPointWarningLocKey);
             }

@@ -49,10 +49,10 @@ namespace Timberborn.GrowingUI
         {
             // An inactive object is taken as one not yet placed, so only previews show total
             // growth time.
-            if (!base.gameObject.activeInHierarchy)
+            if (!gameObject.activeInHierarchy)
             {
-                string arg = $"{_growable.GrowthTimeInDays:F0}";
-                string text = SpecialStrings.RowStarter + _loc.T(TimeLocKey, arg);
+                string growthTimeInDays = $"{_growable.GrowthTimeInDays:F0}";
+                string text = SpecialStrings.RowStarter + _loc.T(TimeLocKey, growthTimeInDays);
                 yield return EntityDescription.CreateTextSection(text, 8);
             }
         }
