@@ -39,9 +39,9 @@ namespace Timberborn.GrowingUI
             {
                 // Floor rather than round, so 0.999 progress reads 99, never 100 before IsGrown is
                 // set.
-                double num = Math.Floor(_growable.GrowthProgress * 100f);
+                double progressPercent = Math.Floor(_growable.GrowthProgress * 100f);
                 // The extra "\n" leaves a blank line after the progress row.
-                stringBuilder.AppendLine(_loc.T(ProgressLocKey, $"{num:F0}") + "\n");
+                stringBuilder.AppendLine(_loc.T(ProgressLocKey, $"{progressPercent:F0}") + "\n");
             }
         }
 
@@ -49,10 +49,10 @@ namespace Timberborn.GrowingUI
         {
             // An inactive object is taken as one not yet placed, so only previews show total
             // growth time.
-            if (!base.gameObject.activeInHierarchy)
+            if (!gameObject.activeInHierarchy)
             {
-                string arg = $"{_growable.GrowthTimeInDays:F0}";
-                string text = SpecialStrings.RowStarter + _loc.T(TimeLocKey, arg);
+                string growthTimeInDays = $"{_growable.GrowthTimeInDays:F0}";
+                string text = SpecialStrings.RowStarter + _loc.T(TimeLocKey, growthTimeInDays);
                 yield return EntityDescription.CreateTextSection(text, 8);
             }
         }
