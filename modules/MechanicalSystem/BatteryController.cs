@@ -28,7 +28,7 @@ namespace Timberborn.MechanicalSystem
         /// Compares with a small tolerance because float charge may not land exactly on the integer
         /// capacity; a charge within 0.0001 of capacity counts as full.
         /// </summary>
-        public bool IsNotFullyCharged => System.Math.Abs(Charge - (float)Capacity) > 0.0001f;
+        public bool IsNotFullyCharged => System.Math.Abs(Charge - Capacity) > 0.0001f;
 
         public float NormalizedCharge
         {
@@ -39,7 +39,7 @@ namespace Timberborn.MechanicalSystem
                 {
                     return 0f;
                 }
-                return Charge / (float)Capacity;
+                return Charge / Capacity;
             }
         }
 

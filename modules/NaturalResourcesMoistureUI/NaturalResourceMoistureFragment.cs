@@ -48,7 +48,7 @@ namespace Timberborn.NaturalResourcesMoistureUI
       _wateredLivingNaturalResource = entity.GetComponent<WateredLivingNaturalResource>();
       // Unity's bool conversion also treats destroyed components as absent; the root stays hidden
       // and the other fields keep their last values.
-      if (!(bool)_wateredLivingNaturalResource)
+      if (!_wateredLivingNaturalResource)
       {
         return;
       }
@@ -100,7 +100,7 @@ namespace Timberborn.NaturalResourcesMoistureUI
       {
         // DaysLeft is shown with one decimal, for example 2.345 becomes "2.3".
         string text = $"{_wateredLivingNaturalResource.DaysLeft:0.0}";
-        return _loc.T<string>(DryingLocKey, text);
+        return _loc.T(DryingLocKey, text);
       }
 
       return _loc.T(WateredLocKey);

@@ -51,7 +51,7 @@ namespace Timberborn.RuinsModelShuffling
             // Assigned even when the entity has no Ruin, so a stale ruin never stays behind from a
             // previous selection.
             _ruin = entity.GetComponent<Ruin>();
-            if ((bool)_ruin)
+            if (_ruin)
             {
                 _root.ToggleDisplayStyle(visible: true);
             }

@@ -19,7 +19,7 @@ namespace Timberborn.SimpleOutputBuildings
     public void InitializeInventory(Inventory inventory)
     {
       // Asserts the inventory is assigned only once; a second call fails here.
-      Asserts.FieldIsNull<SimpleOutputInventory>(this, (object) this.Inventory, nameof (Inventory));
+      Asserts.FieldIsNull(this, this.Inventory, nameof (Inventory));
       this.Inventory = inventory;
     }
 

@@ -47,7 +47,7 @@ namespace Timberborn.SimpleOutputBuildings
       {
         // A fuller store gives a higher weight, which raises the priority of emptying it.
         float inStockOutputFillPercentage = this._inventoryFillCalculator.GetInStockOutputFillPercentage(this._inventory);
-        yield return new WeightedBehavior(inStockOutputFillPercentage, (WorkplaceBehavior) this._emptyOutputWorkplaceBehavior);
+        yield return new WeightedBehavior(inStockOutputFillPercentage, this._emptyOutputWorkplaceBehavior);
       }
     }
   }

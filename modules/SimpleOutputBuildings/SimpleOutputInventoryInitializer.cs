@@ -31,7 +31,7 @@ namespace Timberborn.SimpleOutputBuildings
     {
       return !simpleOutputInventory.AssignSuchCapacityToEveryGood
           ? simpleOutputInventory.Capacity
-          : simpleOutputInventory.Capacity * this._goodService.GetGoodSpecifications().Count<GoodSpecification>();
+          : simpleOutputInventory.Capacity * this._goodService.GetGoodSpecifications().Count();
     }
 
     /// <summary>

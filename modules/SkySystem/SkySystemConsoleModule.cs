@@ -1,4 +1,3 @@
-using System;
 using Timberborn.Debugging;
 
 namespace Timberborn.SkySystem
@@ -14,7 +13,7 @@ namespace Timberborn.SkySystem
 
     public ConsoleModuleDefinition GetDefinition()
     {
-      return new ConsoleModuleDefinition.Builder().AddMethod(new ConsoleMethod("Sky: Toggle fog", new Action(this.ToggleFog))).Build();
+      return new ConsoleModuleDefinition.Builder().AddMethod(new ConsoleMethod("Sky: Toggle fog", this.ToggleFog)).Build();
     }
 
     /// <summary>
