@@ -48,9 +48,9 @@ namespace Timberborn.GameStatistics
             // failing.
             if (_singletonLoader.HasSingleton(BeaverStatisticsKey))
             {
-                IObjectLoader singletonLoader = _singletonLoader.GetSingleton(BeaverStatisticsKey);
-                _birthCount = singletonLoader.Get(BirthCountKey);
-                _deathCount = singletonLoader.Get(DeathCountKey);
+                IObjectLoader objectLoader = _singletonLoader.GetSingleton(BeaverStatisticsKey);
+                _birthCount = objectLoader.Get(BirthCountKey);
+                _deathCount = objectLoader.Get(DeathCountKey);
             }
         }
 

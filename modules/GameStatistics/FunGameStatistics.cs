@@ -41,8 +41,8 @@ namespace Timberborn.GameStatistics
         {
             if (_singletonLoader.HasSingleton(FunGameStatisticsKey))
             {
-                var singletonLoader = _singletonLoader.GetSingleton(FunGameStatisticsKey);
-                _beaverDays = singletonLoader.Get(BeaverDaysKey);
+                var objectLoader = _singletonLoader.GetSingleton(FunGameStatisticsKey);
+                _beaverDays = objectLoader.Get(BeaverDaysKey);
             }
             // Here events are subscribed during Load rather than in a PostLoad step, right after
             // the saved total is restored.

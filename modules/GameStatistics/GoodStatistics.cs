@@ -90,19 +90,19 @@ namespace Timberborn.GameStatistics
         {
             if (_singletonLoader.HasSingleton(GoodStatisticsKey))
             {
-                var singletonLoader = _singletonLoader.GetSingleton(GoodStatisticsKey);
+                var objectLoader = _singletonLoader.GetSingleton(GoodStatisticsKey);
                 
-                LoadValues(_gathered, singletonLoader.Get(GatheredKey));
+                LoadValues(_gathered, objectLoader.Get(GatheredKey));
                 
                 // Saves without the produced list fall back to the list stored under "Crafted", so
                 // older counts still load.
-                if (singletonLoader.Has(ProducedKey))
+                if (objectLoader.Has(ProducedKey))
                 {
-                    LoadValues(_produced, singletonLoader.Get(ProducedKey));
+                    LoadValues(_produced, objectLoader.Get(ProducedKey));
                 }
                 else
                 {
-                    LoadValues(_produced,singletonLoader.Get(new ListKey<NamedFloat>("Crafted")));
+                    LoadValues(_produced,objectLoader.Get(new ListKey<NamedFloat>("Crafted")));
                 }
             }
             _eventBus.Register(this);
