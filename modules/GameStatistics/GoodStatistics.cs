@@ -141,8 +141,8 @@ namespace Timberborn.GameStatistics
                     string localizedScienceText = _loc.T(ScienceLocKey);
                     // Science spent is science produced minus points still held: 120 produced with
                     // 30 held shows 90 used.
-                    int scienceSubtractedByUsedScience = value - _scienceService.SciencePoints;
-                    yield return new GameStatistic(_loc.T(UsedLocKey, localizedScienceText), scienceSubtractedByUsedScience);
+                    int usedScience = value - _scienceService.SciencePoints;
+                    yield return new GameStatistic(_loc.T(UsedLocKey, localizedScienceText), usedScience);
                     // Science never falls through to the goods rows, because it has no good
                     // specification.
                     continue;
