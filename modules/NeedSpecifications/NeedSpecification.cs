@@ -108,14 +108,14 @@ namespace Timberborn.NeedSpecifications
       string modifiedCriticalSpriteName = needModification.CriticalSpriteName ?? CriticalSpriteName;
       string modifiedCriticalDescription = needModification.CriticalDescription ?? CriticalDescription;
       // ToList runs the deferred filter and scaling once, so the new instance holds a fixed list.
-      List<BonusSpecification> list = GetBonuses(needModification, Bonuses).ToList();
+      List<BonusSpecification> modifiedBonuses = GetBonuses(needModification, Bonuses).ToList();
       bool modifiedDeathOnMinValue = needModification.DeathOnMinValue ?? DeathOnMinValue;
       float modifiedMinDaysOnMinValueBeforeDeath = needModification.MinDaysOnMinValueBeforeDeath ?? MinDaysOnMinValueBeforeDeath;
       float modifiedMaxDaysOnMinValueBeforeDeath = needModification.MaxDaysOnMinValueBeforeDeath ?? MaxDaysOnMinValueBeforeDeath;
       string modifiedDeathMessage = needModification.DeathMessage ?? DeathMessage;
       // Scales rather than replaces; for example, 1 * 0.8 gives 0.8.
       float modifiedEffectiveness = Effectiveness * needModification.EffectivenessMultiplier ?? Effectiveness;
-      return new NeedSpecification(Id, Order, BeaverType, DisplayName, modifiedStartingValue, modifiedDailyDelta, ImportanceMultiplier, modifiedCriticalNeedType, modifiedCriticalSpriteName, modifiedCriticalDescription, list, modifiedDeathOnMinValue, modifiedMinDaysOnMinValueBeforeDeath, modifiedMaxDaysOnMinValueBeforeDeath, modifiedDeathMessage, modifiedEffectiveness, Wastable);
+      return new NeedSpecification(Id, Order, BeaverType, DisplayName, modifiedStartingValue, modifiedDailyDelta, ImportanceMultiplier, modifiedCriticalNeedType, modifiedCriticalSpriteName, modifiedCriticalDescription, modifiedBonuses, modifiedDeathOnMinValue, modifiedMinDaysOnMinValueBeforeDeath, modifiedMaxDaysOnMinValueBeforeDeath, modifiedDeathMessage, modifiedEffectiveness, Wastable);
     }
 
     /// <summary>
