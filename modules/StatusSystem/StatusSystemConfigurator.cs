@@ -23,17 +23,17 @@ namespace Timberborn.StatusSystem
       containerDefinition.Bind<StatusAggregator>().AsSingleton();
       // MultiBind adds this module to the alert panel's collection; the provider builds it once
       // because it is bound as a singleton.
-      containerDefinition.MultiBind<AlertPanelModule>().ToProvider<ActionPanelModuleProvider>().AsSingleton();
+      containerDefinition.MultiBind<AlertPanelModule>().ToProvider<AlertPanelModuleProvider>().AsSingleton();
       containerDefinition.MultiBind<EntityPanelModule>().ToProvider<EntityPanelModuleProvider>().AsSingleton();
     }
 
     /// <summary>
     /// Supplies the alert panel module that holds the status alert fragment.
     /// </summary>
-    private class ActionPanelModuleProvider : IProvider<AlertPanelModule>
+    private class AlertPanelModuleProvider : IProvider<AlertPanelModule>
     {
       private readonly StatusAlertFragment _statusAlertFragment;
-      public ActionPanelModuleProvider(StatusAlertFragment statusAlertFragment) => _statusAlertFragment = statusAlertFragment;
+      public AlertPanelModuleProvider(StatusAlertFragment statusAlertFragment) => _statusAlertFragment = statusAlertFragment;
       public AlertPanelModule Get()
       {
         var builder = new AlertPanelModule.Builder();
