@@ -37,8 +37,7 @@ namespace Timberborn.RuinsUI
         {
             // The yield is read on every call, so the panel text follows the ruin as it is
             // scavenged.
-            string str = _yieldDescriber.Describe(_ruin.Yielder.Yield, _loc.T(YieldLocKey));
-            stringBuilder.AppendLine(str);
+            stringBuilder.AppendLine(_yieldDescriber.Describe(_ruin.Yielder.Yield, _loc.T(YieldLocKey)));
         }
     }
 }
