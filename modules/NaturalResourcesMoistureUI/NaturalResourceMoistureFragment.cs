@@ -99,8 +99,7 @@ namespace Timberborn.NaturalResourcesMoistureUI
       if (_dryObject.IsDry)
       {
         // DaysLeft is shown with one decimal, for example 2.345 becomes "2.3".
-        string text = $"{_wateredLivingNaturalResource.DaysLeft:0.0}";
-        return _loc.T(DryingLocKey, text);
+        return _loc.T(DryingLocKey, $"{_wateredLivingNaturalResource.DaysLeft:0.0}");
       }
 
       return _loc.T(WateredLocKey);
