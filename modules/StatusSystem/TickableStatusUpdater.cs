@@ -12,11 +12,11 @@ namespace Timberborn.StatusSystem
     private Func<bool> _predicate;
 
     /// <summary>
-    /// create and add a componet to the gameobject
+    /// Adds an updater to the owner that sets the status toggle from the predicate on every tick.
     /// </summary>
-    /// <param name="owner">target gameObject</param>
-    /// <param name="statusToggle">option</param>
-    /// <param name="predicate">option</param>
+    /// <param name="owner">Object that gets the updater</param>
+    /// <param name="statusToggle">Status that is switched on and off</param>
+    /// <param name="predicate">Whether the status is active</param>
     public static void Create(GameObject owner, StatusToggle statusToggle, Func<bool> predicate)
     {
       TickableStatusUpdater tickableStatusUpdater = owner.AddComponent<TickableStatusUpdater>();
