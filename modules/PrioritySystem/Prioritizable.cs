@@ -63,11 +63,11 @@ namespace Timberborn.PrioritySystem
     {
       if (!entityLoader.HasComponent(PrioritizableKey))
         return;
-      var component = entityLoader.GetComponent(PrioritizableKey);
+      var objectLoader = entityLoader.GetComponent(PrioritizableKey);
       // Saves that have the component without the property keep the current priority.
-      if (!component.Has(PrioritizedKey))
+      if (!objectLoader.Has(PrioritizedKey))
         return;
-      Priority = component.Get(PrioritizedKey);
+      Priority = objectLoader.Get(PrioritizedKey);
     }
   }
 }
