@@ -48,12 +48,12 @@ namespace Timberborn.WalkingSystemUI
     [OnEvent]
     public void OnGameObjectSelected(GameObjectSelectedEvent gameObjectSelectedEvent)
     {
-      Beaver componentInParent = gameObjectSelectedEvent.GameObject.GetComponentInParent<Beaver>();
+      Beaver beaver = gameObjectSelectedEvent.GameObject.GetComponentInParent<Beaver>();
       // Selections with no Beaver in the parent chain are ignored, leaving any previous beaver's
       // markers in place.
-      if (!(bool) (Object) componentInParent)
+      if (!beaver)
         return;
-      this.OnBeaverSelected(componentInParent);
+      this.OnBeaverSelected(beaver);
     }
 
     [OnEvent]
@@ -66,7 +66,7 @@ namespace Timberborn.WalkingSystemUI
     /// <summary>
     /// With no corners left this falls back to the walker's own position.
     /// </summary>
-    private Vector3 Destination => this._walker.PathCorners.IsEmpty<Vector3>() ? this._walker.transform.position : this._walker.PathCorners.Last<Vector3>();
+    private Vector3 Destination => this._walker.PathCorners.IsEmpty() ? this._walker.transform.position : this._walker.PathCorners.Last();
 
     private void OnBeaverSelected(Beaver beaver)
     {
@@ -94,11 +94,9 @@ namespace Timberborn.WalkingSystemUI
 
     private bool PathMarkersStale()
     {
-      Vector3? destination1 = this._destination;
-      Vector3 destination2 = this.Destination;
       // Stale when no snapshot exists, the destination moved, or the corner count changed; a path
       // that changes only its middle corners while keeping end and count keeps the old markers.
-      return !destination1.HasValue || destination1.GetValueOrDefault() != destination2 || this._walker.PathCorners.Count != this._cornerMarkers.Count;
+      return this._destination != this.Destination || this._walker.PathCorners.Count != this._cornerMarkers.Count;
     }
 
     private void HideMarkers()
@@ -107,9 +105,9 @@ namespace Timberborn.WalkingSystemUI
       this.WalkerModelMarker.SetActive(false);
       this.DestinationMarker.SetActive(false);
       foreach (GameObject cornerMarker in this._cornerMarkers)
-        Object.Destroy((Object) cornerMarker);
+        Object.Destroy(cornerMarker);
       this._cornerMarkers.Clear();
-      this._destination = new Vector3?();
+      this._destination = null;
     }
 
     private void ResetPathMarkers()
@@ -120,10 +118,10 @@ namespace Timberborn.WalkingSystemUI
       this.DestinationMarker.transform.position = this.Destination;
       this.DestinationMarker.SetActive(true);
       foreach (Vector3 pathCorner in this._walker.PathCorners)
-        this._cornerMarkers.Add(Object.Instantiate<GameObject>(this.CornerMarkerPrefab, pathCorner, Quaternion.identity, this.transform));
+        this._cornerMarkers.Add(Object.Instantiate(this.CornerMarkerPrefab, pathCorner, Quaternion.identity, this.transform));
       // Snapshot the destination so the next frame sees the markers as current; HideMarkers resets
       // it to null, forcing a rebuild.
-      this._destination = new Vector3?(this.Destination);
+      this._destination = this.Destination;
     }
   }
 }
