@@ -100,12 +100,12 @@ namespace Timberborn.WeatherSystem
 		/// </summary>
 		public (int, int) GenerateDurations(int cycle)
 		{
-			int item = RoundedRandomRange(_minTemperateWeatherDuration, _maxTemperateWeatherDuration);
-			float num = DroughtDurationHandicapMultiplier(cycle);
-			float inclusiveMin = num * (float)_minDroughtDuration;
-			float inclusiveMax = num * (float)_maxDroughtDuration;
-			int item2 = RoundedRandomRange(inclusiveMin, inclusiveMax);
-			return (item, item2);
+			int temperateWeatherDuration = RoundedRandomRange(_minTemperateWeatherDuration, _maxTemperateWeatherDuration);
+			float handicapMultiplier = DroughtDurationHandicapMultiplier(cycle);
+			float inclusiveMin = handicapMultiplier * _minDroughtDuration;
+			float inclusiveMax = handicapMultiplier * _maxDroughtDuration;
+			int droughtDuration = RoundedRandomRange(inclusiveMin, inclusiveMax);
+			return (temperateWeatherDuration, droughtDuration);
 		}
 
 		/// <summary>
