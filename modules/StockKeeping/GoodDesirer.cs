@@ -91,17 +91,17 @@ namespace Timberborn.StockKeeping
     /// Appends to the list without clearing it. Only goods the district has unreserved stock of are
     /// added, and nothing is added without a district.
     /// </summary>
-    public void LackingGoods(List<GoodSpecification> desiredGoods)
+    public void LackingGoods(List<GoodSpecification> lackingGoods)
     {
       var districtCenter = _districtBuilding.District;
       if (districtCenter)
       {
-        var districtGoodAmountList = districtCenter.GetComponent<DistrictGoods>();
+        var districtGoods = districtCenter.GetComponent<DistrictGoods>();
         foreach (var (goodSpecification, desiredAmount) in _desiredGoods)
         {
-          if (districtGoodAmountList.HasUnreservedAmountInStock(goodSpecification) && 
+          if (districtGoods.HasUnreservedAmountInStock(goodSpecification) && 
               IsLacking(goodSpecification, desiredAmount))
-            desiredGoods.Add(goodSpecification);
+            lackingGoods.Add(goodSpecification);
         }
       }
     }
@@ -155,8 +155,8 @@ namespace Timberborn.StockKeeping
     public void Save(IEntitySaver entitySaver)
     {
       var component = entitySaver.GetComponent(GoodDesirerKey);
-      var source = _desiredGoods.Select(pair => new GoodAmount(pair.Key, pair.Value));
-      component.Set(DesiredGoodsKey, source.ToList());
+      var desiredGoods = _desiredGoods.Select(pair => new GoodAmount(pair.Key, pair.Value));
+      component.Set(DesiredGoodsKey, desiredGoods.ToList());
     }
     
     public void Load(IEntityLoader entityLoader)
@@ -203,9 +203,9 @@ namespace Timberborn.StockKeeping
       // Splits capacity evenly across allowed goods and rounds up to a multiple of 10. For
       // example, capacity 100 with 3 goods gives 33.3, which becomes 40. Entries for other goods
       // are left in place.
-      var num = Math.Ceiling((Inventory.Capacity / (float) storableGoodAmountList.Count / 10f)) * 10.0;
+      var defaultDesiredAmount = Math.Ceiling((Inventory.Capacity / (float) storableGoodAmountList.Count / 10f)) * 10.0;
       foreach (var storableGoodAmount in storableGoodAmountList)
-        _desiredGoods[storableGoodAmount.StorableGood.GoodSpecification] = (int) num;
+        _desiredGoods[storableGoodAmount.StorableGood.GoodSpecification] = (int) defaultDesiredAmount;
     }
   }
 }

@@ -43,10 +43,10 @@ namespace Timberborn.StockKeeping
 
     private int AvailableAmountToTake(GoodDesirer otherGoodDesirer)
     {
-      var desiredAmount = _goodDesirer.AvailableAmountAsTaker(_lackingGood);
+      var availableAmountAsTaker = _goodDesirer.AvailableAmountAsTaker(_lackingGood);
       var availableAmount = otherGoodDesirer.AvailableAmountAsGiver(_lackingGood);
       var amountInAllowedExcess = availableAmount - otherGoodDesirer.DesiredAmount(_lackingGood);
-      var amountInSharedExcess = availableAmount - desiredAmount;
+      var amountInSharedExcess = availableAmount - availableAmountAsTaker;
       // If the source holds no more than it wants, the two split the difference. For example, the
       // source has 30 but wants 40 and the taker has 10, which gives 10. A non-positive result
       // rejects the source.
