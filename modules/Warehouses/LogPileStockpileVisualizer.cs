@@ -89,18 +89,18 @@ namespace Timberborn.Warehouses
 
     private void UpdateLogStacks()
     {
-      int sumOfLogSOnLogStacks = SumOfLogsOnLogStacks();
+      int sumOfLogsOnLogStacks = SumOfLogsOnLogStacks();
       // Example: nine stacks of 12 logs cap the display at 108, so a stock of 150 shows 108 logs.
       int resourcesToVisualize = Math.Min(_inventory.TotalAmountInStock, _maxNumberOfVisualizedLogs);
       // Only the difference is added or removed, so logs already shown stay on their stacks. When
       // the counts are equal, nothing changes.
-      if (resourcesToVisualize > sumOfLogSOnLogStacks)
+      if (resourcesToVisualize > sumOfLogsOnLogStacks)
       {
-        AddLogsToRandomLogStacks(resourcesToVisualize - sumOfLogSOnLogStacks);
+        AddLogsToRandomLogStacks(resourcesToVisualize - sumOfLogsOnLogStacks);
       }
-      else if (resourcesToVisualize < sumOfLogSOnLogStacks)
+      else if (resourcesToVisualize < sumOfLogsOnLogStacks)
       {
-        RemoveLogsFromRandomLogStacks(sumOfLogSOnLogStacks - resourcesToVisualize);
+        RemoveLogsFromRandomLogStacks(sumOfLogsOnLogStacks - resourcesToVisualize);
       }
     }
 

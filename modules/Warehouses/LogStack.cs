@@ -20,13 +20,13 @@ namespace Timberborn.Warehouses
 
     public void AddLog()
     {
-      CurrentNumberOfLogs = CurrentNumberOfLogs + 1;
+      CurrentNumberOfLogs++;
       UpdateModel();
     }
 
     public void PopLog()
     {
-      CurrentNumberOfLogs = CurrentNumberOfLogs - 1;
+      CurrentNumberOfLogs--;
       UpdateModel();
     }
 
