@@ -44,9 +44,9 @@ namespace Timberborn.TickSystem
             {
                 stringBuilder.AppendLine();
                 stringBuilder.AppendLine("Thread " + parallelizerLog.ThreadName + " recent tasks:");
-                foreach (var log2 in parallelizerLog.GetLogs(numberFormat))
+                foreach (var logLine in parallelizerLog.GetLogs(numberFormat))
                 {
-                    stringBuilder.AppendLine(log2);
+                    stringBuilder.AppendLine(logLine);
                 }
             }
             stringBuilder.AppendLine();
