@@ -85,14 +85,13 @@ namespace Timberborn.WaterSystem
         private int CalculateCeiledWaterHeight(int index)
         {
             var waterDepth = _waterMap.WaterDepths[index];
-            var heights= _impermeableSurfaceService.Heights;
-            var surfaceHeight = heights[index];
+            var surfaceHeight = _impermeableSurfaceService.Heights[index];
             // Heights are integers, so this equals the surface height itself.
-            var ceiledSurfaceWaterHeight = Mathf.CeilToInt(surfaceHeight);
+            var ceiledSurfaceHeight = Mathf.CeilToInt(surfaceHeight);
             var ceiledWaterHeight = Mathf.CeilToInt(surfaceHeight + waterDepth);
             // Cells with no water above the surface report zero; e.g. surface 3 and depth 0.4 give
             // 4, while depth 0 gives 0.
-            return ceiledWaterHeight <= ceiledSurfaceWaterHeight ? 0 : ceiledWaterHeight;
+            return ceiledWaterHeight <= ceiledSurfaceHeight ? 0 : ceiledWaterHeight;
         }
     }
 }
