@@ -85,8 +85,8 @@ namespace Timberborn.WalkingSystemUI
 
     private void UpdateBeaverMarker()
     {
-      Transform transform = this._walker.transform;
-      this.WalkerGameObjectMarker.transform.SetPositionAndRotation(transform.position, transform.rotation);
+      Transform walkerTransform = this._walker.transform;
+      this.WalkerGameObjectMarker.transform.SetPositionAndRotation(walkerTransform.position, walkerTransform.rotation);
       this.WalkerGameObjectMarker.SetActive(true);
       this.WalkerModelMarker.transform.SetPositionAndRotation(this._characterModel.Position, this._characterModel.Rotation);
       this.WalkerModelMarker.SetActive(true);
