@@ -6,6 +6,6 @@ namespace Timberborn.Rendering
   {
     public Vector3 Position { get; private set; }
 
-    public void UpdatePosition(Vector3 position) => Position = transform.position + position;
+    public void UpdatePosition(Vector3 offset) => Position = transform.position + offset;
   }
 }
