@@ -79,8 +79,7 @@ namespace Timberborn.DistributionSystem
       bool toggled = false;
       foreach (DistributionRoute route in _distributionRoutes)
       {
-        bool changed = route.HasProblemInstant ? _routesWithProblem.Add(route) : _routesWithProblem.Remove(route);
-        toggled |= changed;
+        toggled |= route.HasProblemInstant ? _routesWithProblem.Add(route) : _routesWithProblem.Remove(route);
       }
       if (toggled)
       {
